@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class HeroKillerShop : MonoBehaviour
+{
+	
+	/// <summary>
+	/// Both Unity callbacks are empty, so this component adds no behaviour.
+	/// </summary>
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}
