@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 // Auto Generated Code
 [System.Serializable]
+public class TitlesProp
+{
+}
+[System.Serializable]
 public class DressConfigRef
 {
 	public int id;

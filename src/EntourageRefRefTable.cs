@@ -1,5 +1,13 @@
 using System.Collections.Generic;
 // Auto Generated Code
+[System.Serializable]
+public class EntourageRef
+{
+}
+[System.Serializable]
+public class EntourageTalkRef
+{
+}
 public class EntourageRefTable : AssetTable
 {
     public List<EntourageRef> infoList = new List<EntourageRef>();

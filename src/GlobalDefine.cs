@@ -902,3 +902,49 @@ public enum FlagGrab
 {
     Lost, Got
 }
+
+public enum GUIType
+{
+    NONE = 0,
+    QUITWND,
+    CHARGEVIP,
+    DIAMONDBUYGOLD,
+}
+
+public enum GUIZLayer
+{
+    NORMALWINDOW = 0,
+    MIDDLEWINDOW = 1,
+    TOPWINDOW = 2,
+    TIP = 3,
+}
+
+public enum ImpactArea
+{
+}
+
+public enum ResourceType
+{
+    GUI = 0,
+    TEXTURE = 1,
+}
+
+public enum SceneType
+{
+    CITY = 0,
+    ARENA = 1,
+    BATTLEFIELD = 2,
+    COUNTRYWARFIELD = 3,
+    DUNGEONS = 4,
+    FIELD = 5,
+}
+
+public enum SevenLoginReward
+{
+}
+
+public enum SubGUIType
+{
+    NONE = 0,
+    RECHARGE,
+}

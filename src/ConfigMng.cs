@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using LitJson;
+
+/// <summary>
+/// Loads each config table on first use from Resources/Config/&lt;table class&gt;.json (shaped like the
+/// table: {"infoList":[...]}) and answers lookups by key.
+/// </summary>
+public class ConfigMng
+{
+    private static ConfigMng instance;
+    public static ConfigMng Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new ConfigMng();
+            }
+            return instance;
+        }
+    }
+
+    protected Dictionary<Type, AssetTable> tableDic = new Dictionary<Type, AssetTable>();
+    protected Dictionary<Type, object> refDic = new Dictionary<Type, object>();
+
+    static ConfigMng()
+    {
+        RegisterImporters();
+    }
+
+    /// <summary>
+    /// JSON numbers come as int, long or double; the tables and protocol classes also use uint,
+    /// ulong and float.
+    /// </summary>
+    public static void RegisterImporters()
+    {
+        JsonMapper.RegisterImporter<int, uint>(v => (uint)v);
+        JsonMapper.RegisterImporter<int, ulong>(v => (ulong)v);
+        JsonMapper.RegisterImporter<long, ulong>(v => (ulong)v);
+        JsonMapper.RegisterImporter<int, long>(v => (long)v);
+        JsonMapper.RegisterImporter<int, float>(v => (float)v);
+        JsonMapper.RegisterImporter<double, float>(v => (float)v);
+    }
+
+    public T LoadTable<T>() where T : AssetTable
+    {
+        AssetTable table;
+        if (!tableDic.TryGetValue(typeof(T), out table))
+        {
+            TextAsset asset = Resources.Load("Config/" + typeof(T).Name) as TextAsset;
+            if (asset == null)
+            {
+                Debug.LogError("ConfigMng: no table " + typeof(T).Name);
+                table = ScriptableObject.CreateInstance<T>();
+            }
+            else
+            {
+                table = JsonMapper.ToObject<T>(asset.text);
+            }
+            tableDic[typeof(T)] = table;
+        }
+        return (T)table;
+    }
+
+    /// <summary>
+    /// The row of that key, from a dictionary built once per row type.
+    /// </summary>
+    protected T GetRef<T>(List<T> infoList, Func<T, int> key, int id) where T : class
+    {
+        object dic;
+        if (!refDic.TryGetValue(typeof(T), out dic))
+        {
+            Dictionary<int, T> rows = new Dictionary<int, T>();
+            foreach (T row in infoList)
+            {
+                rows[key(row)] = row;
+            }
+            dic = rows;
+            refDic[typeof(T)] = dic;
+        }
+        T info;
+        ((Dictionary<int, T>)dic).TryGetValue(id, out info);
+        return info;
+    }
+
+    public ClientMsgRef GetClientMsgRef(int id)
+    {
+        return GetRef(LoadTable<ClientMsgRefTable>().infoList, x => x.id, id);
+    }
+
+    public BuyGoldRef GetBuyGoldRef(int id)
+    {
+        return GetRef(LoadTable<BuyGoldRefTable>().infoList, x => x.id, id);
+    }
+}

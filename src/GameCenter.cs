@@ -1,0 +1,58 @@
+using UnityEngine;
+using st.net.NetBase;
+
+/// <summary>
+/// The game's root object: creates the managers, connects to the server and, each frame, hands the
+/// server's messages to the managers on the main thread.
+/// </summary>
+public class GameCenter : MonoBehaviour
+{
+    public static GameCenter instance;
+
+    public static NetClient netClient;
+    public static UIMng uIMng;
+    public static MessageMng messageMng;
+    public static LoginMng loginMng;
+    public static MainPlayerMng mainPlayerMng;
+    public static InventoryMng inventoryMng;
+    public static SystemSettingMng systemSettingMng;
+
+    public static MainPlayer curMainPlayer;
+    public static GameStage curGameStage;
+
+    void Awake()
+    {
+        instance = this;
+        DontDestroyOnLoad(gameObject);
+        curMainPlayer = null;
+        curGameStage = new GameStage();
+        netClient = new NetClient();
+        uIMng = new UIMng();
+        messageMng = new MessageMng();
+        loginMng = new LoginMng();
+        mainPlayerMng = new MainPlayerMng();
+        inventoryMng = new InventoryMng();
+        systemSettingMng = new SystemSettingMng();
+    }
+
+    void Start()
+    {
+        loginMng.C2S_Connect();
+    }
+
+    void Update()
+    {
+        netClient.Dispatch();
+    }
+
+    void OnDestroy()
+    {
+        netClient.Close();
+    }
+
+    public void GameExit()
+    {
+        netClient.Close();
+        Application.Quit();
+    }
+}

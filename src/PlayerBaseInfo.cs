@@ -1,0 +1,6 @@
+/// <summary>
+/// A player, the main one or another.
+/// </summary>
+public class PlayerBaseInfo : ActorInfo
+{
+}

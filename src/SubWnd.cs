@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// A page inside a window, switched by GUIBase.SwitchToSubWnd.
+/// </summary>
+public class SubWnd : MonoBehaviour
+{
+    public SubGUIType type;
+
+    public bool IsOpen { get; protected set; }
+
+    public void OpenUI()
+    {
+        gameObject.SetActive(true);
+        IsOpen = true;
+        HandEvent(true);
+        OnOpen();
+    }
+
+    public void CloseUI()
+    {
+        IsOpen = false;
+        HandEvent(false);
+        OnClose();
+        gameObject.SetActive(false);
+    }
+
+    protected virtual void OnOpen()
+    {
+    }
+
+    protected virtual void OnClose()
+    {
+    }
+
+    protected virtual void HandEvent(bool _bind)
+    {
+    }
+}
