@@ -94,4 +94,14 @@ public class ConfigMng
     {
         return GetRef(LoadTable<BuyGoldRefTable>().infoList, x => x.id, id);
     }
+
+    public EquipmentRef GetEquipmentRef(int id)
+    {
+        return GetRef(LoadTable<EquipmentRefTable>().infoList, x => x.id, id);
+    }
+
+    public PlayerConfig GetPlayerConfig(int prof)
+    {
+        return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
+    }
 }

@@ -1,12 +1,29 @@
 using System;
+using System.Collections.Generic;
 using st.net.NetBase;
 
 /// <summary>
-/// The main player's bag and purchases.
+/// The main player's bag and purchases. Currencies are items too (EquipmentRef rows 1 to 6), counted
+/// from the main player's base values.
 /// </summary>
 public class InventoryMng
 {
+    /// <summary>
+    /// Item id of each currency, and the base value that holds it.
+    /// </summary>
+    public static readonly Dictionary<int, ActorBaseTag> resourceItems = new Dictionary<int, ActorBaseTag>
+    {
+        { 1, ActorBaseTag.Coin },
+        { 2, ActorBaseTag.Diamond },
+        { 3, ActorBaseTag.Hornor },
+        { 4, ActorBaseTag.Emblem },
+        { 5, ActorBaseTag.BindDiamond },
+        { 6, ActorBaseTag.GuildSeal },
+    };
+
     protected int buyGoldTimes;
+    protected int bagSize;
+    protected List<EquipmentInfo> backpackList = new List<EquipmentInfo>();
 
     /// <summary>
     /// Count of diamond-for-gold purchases made.
@@ -18,12 +35,48 @@ public class InventoryMng
     /// </summary>
     public BuyGoldRef CurBuyGoldRef { get { return ConfigMng.Instance.GetBuyGoldRef(buyGoldTimes + 1); } }
 
+    /// <summary>
+    /// Cells used: one per stack.
+    /// </summary>
+    public int BagItemNum { get { return backpackList.Count; } }
+    public int BagSumNum { get { return bagSize; } }
+    public bool IsBagFull { get { return BagItemNum >= BagSumNum; } }
+    public List<EquipmentInfo> BackpackList { get { return backpackList; } }
+
     public event Action DiamondBuyGoldSuccessEvent;
+    public event Action OnBackpackUpdate;
 
     public InventoryMng()
     {
         GameCenter.netClient.Register<pt_usr_info_d101>(S2C_UsrInfo);
         GameCenter.netClient.Register<pt_buy_gold_d104>(S2C_BuyGold);
+        GameCenter.netClient.Register<pt_bag_info_d105>(S2C_BagInfo);
+    }
+
+    /// <summary>
+    /// How many of that item the player has: a currency's amount, or the sum of the bag's stacks.
+    /// </summary>
+    public int GetNumberByID(int id)
+    {
+        ActorBaseTag tag;
+        if (resourceItems.TryGetValue(id, out tag))
+        {
+            return GameCenter.mainPlayerMng.MainPlayerInfo.GetBaseValue(tag);
+        }
+        int num = 0;
+        foreach (EquipmentInfo info in backpackList)
+        {
+            if (info.EID == id)
+            {
+                num += info.StackCurCount;
+            }
+        }
+        return num;
+    }
+
+    public int GetNumberByType(int type)
+    {
+        return GetNumberByID(type);
     }
 
     public void C2S_DiamondBuyGold()
@@ -42,6 +95,20 @@ public class InventoryMng
         if (DiamondBuyGoldSuccessEvent != null)
         {
             DiamondBuyGoldSuccessEvent();
+        }
+    }
+
+    protected void S2C_BagInfo(pt_bag_info_d105 pt)
+    {
+        bagSize = (int)pt.bag_size;
+        backpackList.Clear();
+        foreach (item_des item in pt.items)
+        {
+            backpackList.Add(new EquipmentInfo((int)item.id, (int)item.num, EquipmentBelongTo.BACKPACK));
+        }
+        if (OnBackpackUpdate != null)
+        {
+            OnBackpackUpdate();
         }
     }
 }

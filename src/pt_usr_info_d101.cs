@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace st.net.NetBase
 {
     /// <summary>
@@ -18,6 +16,7 @@ namespace st.net.NetBase
         public uint bind_diamond;
         public uint hornor;
         public uint emblem;
+        public uint guild_seal;
         public uint scene_id;
         public uint scene_type;
         public int hp;

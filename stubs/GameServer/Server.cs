@@ -19,6 +19,8 @@ namespace GameServer
         public readonly Dictionary<string, Action<string[]>> Commands = new Dictionary<string, Action<string[]>>();
         readonly Dictionary<string, Action<Session, JsonObject>> handlers = new Dictionary<string, Action<Session, JsonObject>>();
         readonly List<Session> sessions = new List<Session>();
+        /// <summary>What each area sends on connect, after the main player's data and bag.</summary>
+        readonly List<Action<Session>> loginSends = new List<Action<Session>>();
         TcpListener listener;
 
         public class Session
@@ -31,8 +33,26 @@ namespace GameServer
         {
             Player = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StartState.json")));
             handlers["pt_req_buy_gold_c104"] = BuyGold;
+            RegisterShops();
+            RegisterDungeons();
+            RegisterBosses();
+            RegisterGuild();
+            RegisterFriends();
+            RegisterPets();
+            RegisterRelics();
+            RegisterWorld();
             Commands["hp"] = args => { Player["hp"] = int.Parse(args[0]); Broadcast("pt_usr_hp_d102", new JsonObject { ["hp"] = (int)Player["hp"], ["max_hp"] = (int)Player["max_hp"] }); };
         }
+
+        // Each area of the game registers its requests, console commands and login data in its own file.
+        partial void RegisterShops();
+        partial void RegisterDungeons();
+        partial void RegisterBosses();
+        partial void RegisterGuild();
+        partial void RegisterFriends();
+        partial void RegisterPets();
+        partial void RegisterRelics();
+        partial void RegisterWorld();
 
         /// <summary>Listens on 127.0.0.1; port 0 takes a free one (see Port).</summary>
         public void Start(int port)
@@ -93,6 +113,66 @@ namespace GameServer
             Send(s, "pt_usr_info_d101", Player);
         }
 
+        /// <summary>Item id of each currency (the client's InventoryMng has the same) and its state field.</summary>
+        public static readonly Dictionary<int, string> Currencies = new Dictionary<int, string>
+        {
+            { 1, "gold" }, { 2, "diamond" }, { 3, "hornor" }, { 4, "emblem" }, { 5, "bind_diamond" }, { 6, "guild_seal" },
+        };
+
+        void SendBag(Session s)
+        {
+            Send(s, "pt_bag_info_d105", new JsonObject { ["bag_size"] = Player["bag_size"].DeepClone(), ["items"] = Player["items"].DeepClone() });
+        }
+
+        JsonArray Items => (JsonArray)Player["items"];
+
+        /// <summary>How many of that item the player has (a currency's amount, or the bag's stacks).</summary>
+        public int Count(int id)
+        {
+            if (Currencies.TryGetValue(id, out string field)) return (int)Player[field];
+            return Items.Where(i => (int)i["id"] == id).Sum(i => (int)i["num"]);
+        }
+
+        /// <summary>Adds to a currency, or to the bag in stacks of the item's max_stack.</summary>
+        public void GiveItem(int id, int num)
+        {
+            if (Currencies.TryGetValue(id, out string field)) { Player[field] = (int)Player[field] + num; return; }
+            JsonObject row = Row("EquipmentRefTable", "id", id);
+            int max = row == null ? 1 : Math.Max(1, (int)row["max_stack"]);
+            foreach (JsonNode stack in Items.Where(i => (int)i["id"] == id))
+            {
+                int add = Math.Min(num, max - (int)stack["num"]);
+                stack["num"] = (int)stack["num"] + add;
+                num -= add;
+            }
+            for (; num > 0; num -= max) Items.Add(new JsonObject { ["id"] = id, ["num"] = Math.Min(num, max) });
+        }
+
+        /// <summary>Takes that many, or nothing when the player has fewer; false then.</summary>
+        public bool TakeItem(int id, int num)
+        {
+            if (Count(id) < num) return false;
+            if (Currencies.TryGetValue(id, out string field)) { Player[field] = (int)Player[field] - num; return true; }
+            foreach (JsonNode stack in Items.Where(i => (int)i["id"] == id).ToArray())
+            {
+                int take = Math.Min(num, (int)stack["num"]);
+                stack["num"] = (int)stack["num"] - take;
+                num -= take;
+                if ((int)stack["num"] == 0) Items.Remove(stack);
+            }
+            return true;
+        }
+
+        /// <summary>Free bag cells.</summary>
+        public int FreeCells => (int)Player["bag_size"] - Items.Count;
+
+        /// <summary>The main player's data and bag again, after a change.</summary>
+        public void SendPlayer(Session s)
+        {
+            SendUsrInfo(s);
+            SendBag(s);
+        }
+
         void Tell(Session s, int msgId, params string[] args)
         {
             Send(s, "pt_client_msg_d103", new JsonObject { ["msg_id"] = msgId, ["args"] = new JsonArray(args.Select(a => (JsonNode)a).ToArray()) });
@@ -110,6 +190,8 @@ namespace GameServer
                     {
                         sessions.Add(s);
                         SendUsrInfo(s);
+                        SendBag(s);
+                        foreach (Action<Session> send in loginSends) send(s);
                     }
                     new Thread(() => Read(s)) { IsBackground = true }.Start();
                 }
@@ -147,13 +229,13 @@ namespace GameServer
             JsonObject row = Row("BuyGoldRefTable", "id", times + 1);
             if (row == null) return;
             int cost = (int)row["diamondCost"];
-            if ((int)Player["diamond"] < cost)
+            if (Count(2) < cost)
             {
                 Tell(s, 12, "钻石");
                 return;
             }
-            Player["diamond"] = (int)Player["diamond"] - cost;
-            Player["gold"] = (int)Player["gold"] + (int)row["goldReward"];
+            TakeItem(2, cost);
+            GiveItem(1, (int)row["goldReward"]);
             Player["buy_gold_times"] = times + 1;
             SendUsrInfo(s);
             Send(s, "pt_buy_gold_d104", new JsonObject { ["times"] = times + 1 });
