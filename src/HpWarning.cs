@@ -21,7 +21,7 @@ public class HpWarning : MonoBehaviour
                 // Health ratio clamped to 0..1; the warning shows at 30% or below, e.g. 300 of
                 // 1000 shows it, 301 hides it.
                 float smoothValue = Mathf.Clamp01((float)value / (float)max);
-                hp.SetActive(smoothValue <= 0.3);
+                hp.SetActive(smoothValue <= 0.3f);
             }
             else
             {

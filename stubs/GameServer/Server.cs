@@ -231,7 +231,7 @@ namespace GameServer
             int cost = (int)row["diamondCost"];
             if (Count(2) < cost)
             {
-                Tell(s, 12, "钻石");
+                Tell(s, 12, (string)Row("EquipmentRefTable", "id", 2)["name"]);
                 return;
             }
             TakeItem(2, cost);
