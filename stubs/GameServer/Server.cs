@@ -87,7 +87,7 @@ namespace GameServer
             string line = new JsonObject { ["pt"] = pt, ["data"] = data.DeepClone() }.ToJsonString();
             lock (s)
             {
-                try { s.Writer.WriteLine(line); } catch (IOException) { } catch (ObjectDisposedException) { }
+                try { s.Writer.WriteLine(line); } catch (Exception) { } // the player left
             }
         }
 
@@ -196,8 +196,7 @@ namespace GameServer
                     new Thread(() => Read(s)) { IsBackground = true }.Start();
                 }
             }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception) { } // stopped
         }
 
         void Read(Session s)
@@ -217,8 +216,7 @@ namespace GameServer
                     }
                 }
             }
-            catch (IOException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException) { } // the player left
             lock (this) sessions.Remove(s);
         }
 
