@@ -104,4 +104,9 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    public AuthorityRef GetAuthority(int post)
+    {
+        return GetRef(LoadTable<AuthorityRefTable>().infoList, x => x.id, post);
+    }
 }

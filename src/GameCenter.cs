@@ -16,6 +16,9 @@ public class GameCenter : MonoBehaviour
     public static MainPlayerMng mainPlayerMng;
     public static InventoryMng inventoryMng;
     public static SystemSettingMng systemSettingMng;
+    public static GuildMng guildMng;
+    public static HeroKillerMng heroKillerMng;
+    public static EntourageMng entourageMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -33,6 +36,9 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng = new MainPlayerMng();
         inventoryMng = new InventoryMng();
         systemSettingMng = new SystemSettingMng();
+        guildMng = new GuildMng();
+        heroKillerMng = new HeroKillerMng();
+        entourageMng = new EntourageMng();
     }
 
     void Start()
