@@ -104,4 +104,15 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    public RelicRef GetRelicRef(int id)
+    {
+        return GetRef(LoadTable<RelicRefTable>().infoList, x => x.id, id);
+    }
+
+    public string GetAttributeTypeName(ActorPropertyTag tag)
+    {
+        AttributeTypeRef info = GetRef(LoadTable<AttributeTypeRefTable>().infoList, x => x.id, (int)tag);
+        return info == null ? null : info.stats;
+    }
 }
