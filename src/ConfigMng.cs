@@ -109,4 +109,15 @@ public class ConfigMng
     {
         return GetRef(LoadTable<AuthorityRefTable>().infoList, x => x.id, post);
     }
+
+    public RelicRef GetRelicRef(int id)
+    {
+        return GetRef(LoadTable<RelicRefTable>().infoList, x => x.id, id);
+    }
+
+    public string GetAttributeTypeName(ActorPropertyTag tag)
+    {
+        AttributeTypeRef info = GetRef(LoadTable<AttributeTypeRefTable>().infoList, x => x.id, (int)tag);
+        return info == null ? null : info.stats;
+    }
 }

@@ -19,6 +19,7 @@ public class GameCenter : MonoBehaviour
     public static GuildMng guildMng;
     public static HeroKillerMng heroKillerMng;
     public static EntourageMng entourageMng;
+    public static RelicMng relicMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -39,6 +40,7 @@ public class GameCenter : MonoBehaviour
         guildMng = new GuildMng();
         heroKillerMng = new HeroKillerMng();
         entourageMng = new EntourageMng();
+        relicMng = new RelicMng();
     }
 
     void Start()
