@@ -16,6 +16,8 @@ public class GameCenter : MonoBehaviour
     public static MainPlayerMng mainPlayerMng;
     public static InventoryMng inventoryMng;
     public static SystemSettingMng systemSettingMng;
+    public static MyFriendMng newMyFriendMng;
+    public static MyFriendMng myFriendMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -33,6 +35,8 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng = new MainPlayerMng();
         inventoryMng = new InventoryMng();
         systemSettingMng = new SystemSettingMng();
+        myFriendMng = new MyFriendMng();
+        newMyFriendMng = myFriendMng;
     }
 
     void Start()

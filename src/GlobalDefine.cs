@@ -940,8 +940,20 @@ public enum GUIZLayer
     TIP = 3,
 }
 
+public enum HistoryState
+{
+    AddFriends = 0,
+    Praise = 1,
+    Enemy = 2,
+}
+
 public enum ImpactArea
 {
+}
+
+public enum MyFriendActionType
+{
+    AskForHistoryAdd = 0,
 }
 
 public enum ResourceType

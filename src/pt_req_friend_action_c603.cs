@@ -1,0 +1,11 @@
+namespace st.net.NetBase
+{
+    /// <summary>
+    /// Asks for a friend action of MyFriendActionType (AskForHistoryAdd: every encounter becomes a
+    /// friend).
+    /// </summary>
+    public class pt_req_friend_action_c603
+    {
+        public uint action_type;
+    }
+}
