@@ -20,6 +20,8 @@ public class GameCenter : MonoBehaviour
     public static HeroKillerMng heroKillerMng;
     public static EntourageMng entourageMng;
     public static RelicMng relicMng;
+    public static MyFriendMng newMyFriendMng;
+    public static MyFriendMng myFriendMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -41,6 +43,8 @@ public class GameCenter : MonoBehaviour
         heroKillerMng = new HeroKillerMng();
         entourageMng = new EntourageMng();
         relicMng = new RelicMng();
+        myFriendMng = new MyFriendMng();
+        newMyFriendMng = myFriendMng;
     }
 
     void Start()
