@@ -104,4 +104,44 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    /// <summary>
+    /// The name of an attribute: its AttributeTypeRef row by the tag's value; null without a row.
+    /// </summary>
+    public string GetAttributeTypeName(ActorPropertyTag tag)
+    {
+        AttributeTypeRef info = GetRef(LoadTable<AttributeTypeRefTable>().infoList, x => x.id, (int)tag);
+        return info == null ? null : info.stats;
+    }
+
+    public PetRef GetPetRef(int id)
+    {
+        return GetRef(LoadTable<PetRefTable>().infoList, x => x.id, id);
+    }
+
+    /// <summary>
+    /// The growth maximums of a pet, by its config id.
+    /// </summary>
+    public PetThingsRef GetPetThingsRef(int prof)
+    {
+        return GetRef(LoadTable<PetThingsRefTable>().infoList, x => x.id, prof);
+    }
+
+    public PetThingsRefTable GetPetThingsRefTable()
+    {
+        return LoadTable<PetThingsRefTable>();
+    }
+
+    /// <summary>
+    /// The pet foods by id, in the table's order.
+    /// </summary>
+    public FDictionary GetPetMetrisRefTable()
+    {
+        FDictionary dict = new FDictionary();
+        foreach (PetGorwItemRef info in LoadTable<PetGorwItemRefTable>().infoList)
+        {
+            dict[info.id] = info;
+        }
+        return dict;
+    }
 }

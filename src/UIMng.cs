@@ -103,4 +103,21 @@ public class UIMng
         guiDic[type] = wnd;
         return wnd;
     }
+
+    protected Dictionary<int, UIInstanceCtrl> uiInstances = new Dictionary<int, UIInstanceCtrl>();
+
+    /// <summary>
+    /// Reports a UI object by its instance id (the last one of an id stays).
+    /// </summary>
+    public void AddUIInstance(UIInstanceCtrl ctrl)
+    {
+        uiInstances[ctrl.instanceID] = ctrl;
+    }
+
+    public UIInstanceCtrl GetUIInstance(int instanceID)
+    {
+        UIInstanceCtrl ctrl;
+        uiInstances.TryGetValue(instanceID, out ctrl);
+        return ctrl;
+    }
 }
