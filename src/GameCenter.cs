@@ -22,6 +22,7 @@ public class GameCenter : MonoBehaviour
     public static RelicMng relicMng;
     public static MyFriendMng newMyFriendMng;
     public static MyFriendMng myFriendMng;
+    public static PetMng petMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -45,6 +46,7 @@ public class GameCenter : MonoBehaviour
         relicMng = new RelicMng();
         myFriendMng = new MyFriendMng();
         newMyFriendMng = myFriendMng;
+        petMng = new PetMng();
     }
 
     void Start()
