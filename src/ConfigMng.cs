@@ -104,4 +104,22 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    public EquipSuitRef GetEquipSuitRef(int id)
+    {
+        return GetRef(LoadTable<EquipSuitRefTable>().infoList, x => x.id, id);
+    }
+
+    public SkillRuneRef GetSkillRuneRef(int runeId)
+    {
+        return GetRef(LoadTable<SkillRuneRefTable>().infoList, x => x.id, runeId);
+    }
+
+    /// <summary>
+    /// The row of that rune's performance at that skill level.
+    /// </summary>
+    public SkillLvDataRef GetSkillLvDataRef(int performanceID, int lv)
+    {
+        return LoadTable<SkillLvDataRefTable>().infoList.Find(x => x.performanceID == performanceID && x.lv == lv);
+    }
 }

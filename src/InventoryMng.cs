@@ -51,6 +51,7 @@ public class InventoryMng
         GameCenter.netClient.Register<pt_usr_info_d101>(S2C_UsrInfo);
         GameCenter.netClient.Register<pt_buy_gold_d104>(S2C_BuyGold);
         GameCenter.netClient.Register<pt_bag_info_d105>(S2C_BagInfo);
+        GameCenter.netClient.Register<pt_equip_info_d1001>(S2C_EquipInfo);
     }
 
     /// <summary>
@@ -109,6 +110,29 @@ public class InventoryMng
         if (OnBackpackUpdate != null)
         {
             OnBackpackUpdate();
+        }
+    }
+
+    protected Dictionary<EquipSlot, EquipmentInfo> equipDictionary = new Dictionary<EquipSlot, EquipmentInfo>();
+
+    /// <summary>
+    /// What the main player wears, by slot.
+    /// </summary>
+    public Dictionary<EquipSlot, EquipmentInfo> EquipDictionary { get { return equipDictionary; } }
+
+    public event Action OnEquipUpdate;
+
+    protected void S2C_EquipInfo(pt_equip_info_d1001 pt)
+    {
+        equipDictionary.Clear();
+        foreach (uint id in pt.equips)
+        {
+            EquipmentInfo info = new EquipmentInfo((int)id, EquipmentBelongTo.EQUIP);
+            equipDictionary[info.Slot] = info;
+        }
+        if (OnEquipUpdate != null)
+        {
+            OnEquipUpdate();
         }
     }
 }

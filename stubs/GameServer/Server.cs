@@ -41,6 +41,7 @@ namespace GameServer
             RegisterPets();
             RegisterRelics();
             RegisterWorld();
+            RegisterEquips();
             Commands["hp"] = args => { Player["hp"] = int.Parse(args[0]); Broadcast("pt_usr_hp_d102", new JsonObject { ["hp"] = (int)Player["hp"], ["max_hp"] = (int)Player["max_hp"] }); };
         }
 
@@ -53,6 +54,7 @@ namespace GameServer
         partial void RegisterPets();
         partial void RegisterRelics();
         partial void RegisterWorld();
+        partial void RegisterEquips();
 
         /// <summary>Listens on 127.0.0.1; port 0 takes a free one (see Port).</summary>
         public void Start(int port)
