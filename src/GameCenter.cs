@@ -23,6 +23,7 @@ public class GameCenter : MonoBehaviour
     public static MyFriendMng newMyFriendMng;
     public static MyFriendMng myFriendMng;
     public static PetMng petMng;
+    public static SkillMng skillMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -47,6 +48,7 @@ public class GameCenter : MonoBehaviour
         myFriendMng = new MyFriendMng();
         newMyFriendMng = myFriendMng;
         petMng = new PetMng();
+        skillMng = new SkillMng();
     }
 
     void Start()
