@@ -104,4 +104,19 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    public StoreRef GetMallRef(int mallType)
+    {
+        return GetRef(LoadTable<StoreRefTable>().infoList, x => x.id, mallType);
+    }
+
+    public StoreCellRef GetStoreCellRef(int configId)
+    {
+        return GetRef(LoadTable<StoreCellRefTable>().infoList, x => x.id, configId);
+    }
+
+    public TextReplaceConfigRef GetTextReplaceConfigRef(int id)
+    {
+        return GetRef(LoadTable<TextReplaceConfigRefTable>().infoList, x => x.id, id);
+    }
 }

@@ -375,10 +375,7 @@ public class DungeonMallWnd : GUIBase
 					// here.
 					buyNum = (((long)storeRef.buyLimits - (long)(ulong)storeInfo.buy_num < buyNum) ? ((int)((long)storeRef.buyLimits - (long)(ulong)storeInfo.buy_num)) : buyNum);
 					buyNumLab.text = "[b]" + buyNum.ToString();
-					// Multiplies in a different order from the other price lines.
-					// discountRate*discountLimit/10000 truncates first, so 90*80/10000 gives 0 and
-					// the total can differ from the unit price shown.
-					totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum);
+					totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum);
 				}
 			}
 		}

@@ -16,6 +16,7 @@ public class GameCenter : MonoBehaviour
     public static MainPlayerMng mainPlayerMng;
     public static InventoryMng inventoryMng;
     public static SystemSettingMng systemSettingMng;
+    public static MallMng mallMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -33,6 +34,7 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng = new MainPlayerMng();
         inventoryMng = new InventoryMng();
         systemSettingMng = new SystemSettingMng();
+        mallMng = new MallMng();
     }
 
     void Start()

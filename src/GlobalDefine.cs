@@ -882,6 +882,11 @@ public enum EquipmentFamily
     NAMECARD,
     GUILDCALLED,
     CAMPCALLED,
+    /// <summary>
+    /// No family: 0, the same value as WEAPON.
+    /// </summary>
+    NONE = 0,
+    NULL = 0,
 }
 
 public enum FightOnePointArea
@@ -944,6 +949,35 @@ public enum ImpactArea
 {
 }
 
+public enum MallInfo
+{
+    DIAMOND = 2,
+    BINDDIAMOND = 5,
+}
+
+public enum MallType
+{
+    NONE = 0,
+    RECOMMEND = 1,
+    STRENG = 2,
+    GEMS = 3,
+    SURFACE = 4,
+    COMMON = 5,
+    EVERYDAYLIMIT = 6,
+    VIP = 7,
+    DUNGEONMALL = 8,
+    GUILDMALL = 9,
+    HEROMALL = 10,
+    HORNORMALL = 11,
+    JACKPOT = 12,
+}
+
+public enum MessageCode : ushort
+{
+    MallRefreshList = 2007,
+    MallManuelRefresh = 2008,
+}
+
 public enum ResourceType
 {
     GUI = 0,
@@ -970,4 +1004,14 @@ public enum SubGUIType
     RECHARGE,
     NORMALMALL,
     GUILDEDAILY,
+}
+
+public enum UIInfoMessage
+{
+    StopSellTimes = 8,
+    NeedMoreMoney = 12,
+    BagFull = 18,
+    SellOut = 124,
+    Refresh = 136,
+    CannotMore = 166,
 }

@@ -325,7 +325,7 @@ public class HeroMallWnd : GUIBase
                     // 2.
                     buyNum = storeRef.buyLimits - storeInfo.buy_num < buyNum ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum.ToString();
-                    totalPrizeLab.text = "[b]" + storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum;
+                    totalPrizeLab.text = "[b]" + storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum;
                 }
             }
         }

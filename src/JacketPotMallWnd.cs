@@ -378,7 +378,7 @@ public class JacketPotMallWnd : GUIBase
                     // amount 4 becomes 2.
                     buyNum = ((storeRef.buyLimits - (long)(ulong)storeInfo.buy_num) < buyNum) ? (int)(storeRef.buyLimits - (long)(ulong)storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + (buyNum.ToString());
-                    totalPrizeLab.text = "[b]" + ((storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum).ToString());
+                    totalPrizeLab.text = "[b]" + ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum).ToString());
                 }
             }
         }

@@ -355,12 +355,11 @@ public class NomalMallWnd : SubWnd
             buyTypeSpr.spriteName = costItem.IconName;
           
             int tmpNum = storeRef.costNum;
-            // Discounted unit price uses integer arithmetic: rate and limit are multiplied and
-            // divided by 10000 before the cost is applied. For example, 8000 * 10000 / 10000 =
-            // 8000, times a cost of 5 gives 40000. The division truncates before the cost, so any
-            // remainder is dropped.
+            // Discounted unit price uses integer arithmetic: the cost is multiplied by rate and
+            // limit (hundredths each) before dividing by 10000. For example, 200 * 80 * 100 /
+            // 10000 = 160. The division comes last, so only the final remainder is dropped.
             int tmpNum1 =
-                    (storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum;
+                    storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000;
             // When the two prices match, the original price icon is hidden and only the discounted
             // price is shown.
             if (tmpNum == tmpNum1)
@@ -398,7 +397,7 @@ public class NomalMallWnd : SubWnd
             }
             buyNumLab.text = "[b]" + buyNum.ToString();
             totalPrizeLab.text =
-                "[b]" + ((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum * buyNum).ToString();
+                "[b]" + (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000 * buyNum).ToString();
             confirmItem.FillInfo(item);
             RefreshBuyNum();
             // Assigning rather than adding keeps a single purchase handler however many times a
@@ -439,7 +438,7 @@ public class NomalMallWnd : SubWnd
                     // buyNum at 2.
                     buyNum = (storeRef.buyLimits - storeInfo.buy_num) < buyNum ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum.ToString();
-                    totalPrizeLab.text = "[b]" + ((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum * buyNum).ToString();
+                    totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000 * buyNum).ToString();
                 }
             }
         }
@@ -470,7 +469,7 @@ public class NomalMallWnd : SubWnd
             // With no limit, the maximum is what current holdings can afford, e.g. 100 held at 30
             // each gives 3.
             maxNum = Mathf.FloorToInt((float)resourceNum /
-                                      (float)((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum));
+                                      (float)(storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000));
         }
         else
         {
@@ -502,8 +501,8 @@ public class NomalMallWnd : SubWnd
             }
             // Rejects the purchase when the player cannot afford even one, when the count exceeds
             // the maximum, or when the total exceeds holdings.
-            if (Mathf.FloorToInt(resourceNum / ((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum))==0 || buyNum > maxNum ||
-                ((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum) * buyNum > resourceNum)
+            if (Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000))==0 || buyNum > maxNum ||
+                (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000) * buyNum > resourceNum)
             {
                 // Cost types 2 and 5 lead to the recharge screen; other currencies only name the
                 // missing item.
@@ -638,7 +637,7 @@ public class NomalMallWnd : SubWnd
             GameCenter.messageMng.AddClientMsg(166);
         }
         buyNumLab.text = "[b]" + buyNum.ToString();
-        totalPrizeLab.text = "[b]" + ((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum * buyNum).ToString();
+        totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000 * buyNum).ToString();
     }
 
     public void ReduceBuyNum()
@@ -651,7 +650,7 @@ public class NomalMallWnd : SubWnd
 
         buyNum--;
         buyNumLab.text = "[b]" + buyNum.ToString();
-        totalPrizeLab.text = "[b]" + ((storeRef.discountRate * this.curMallRef.discountLimit / 10000) * storeRef.costNum * buyNum).ToString();
+        totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000 * buyNum).ToString();
     }
 
     #endregion
