@@ -24,6 +24,7 @@ public class GameCenter : MonoBehaviour
     public static MyFriendMng myFriendMng;
     public static PetMng petMng;
     public static SkillMng skillMng;
+    public static MallMng mallMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -49,6 +50,7 @@ public class GameCenter : MonoBehaviour
         newMyFriendMng = myFriendMng;
         petMng = new PetMng();
         skillMng = new SkillMng();
+        mallMng = new MallMng();
     }
 
     void Start()
