@@ -114,8 +114,9 @@ public class GuildTests : GameTest
         AssertMarks(3, UISpriteEx.ColorGray.Gray, false);
 
         Assert.True(PlayerLoop.Click("shopBtn"));
-        Assert.Contains("UIMng: no window for HEROMALL", log);
+        Assert.True(GameCenter.uIMng.GetGUI(GUIType.HEROMALL).IsOpen);
 
+        GameCenter.uIMng.SwitchToUI(GUIType.HEROKILLER);
         InventoryUtility.SetNextWndType(GUIType.HEROMALL, SubGUIType.NONE);
         GameCenter.uIMng.SwitchToUI(GUIType.NONE);
         Assert.Equal(GUIType.NONE, InventoryUtility.NextWndType);

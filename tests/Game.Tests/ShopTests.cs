@@ -175,7 +175,7 @@ public class ShopTests : GameTest
     public void FullBagStopsThePurchase()
     {
         Open(GUIType.MAINMALL);
-        lock (server) server.Player["bag_size"] = 4;
+        lock (server) server.Player["bag_size"] = server.Player["items"].AsArray().Count + 1;
         Buy("mallItem0", () => GameCenter.inventoryMng.IsBagFull);
         Assert.Equal(220, State("diamond"));
         PlayerLoop.Click("confirmBtn");
