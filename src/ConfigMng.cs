@@ -104,4 +104,32 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    /// <summary>
+    /// The field bosses by id, in the table's order.
+    /// </summary>
+    public FDictionary GetWildBossRefTable()
+    {
+        FDictionary dic = new FDictionary();
+        foreach (BossWildRef row in LoadTable<BossWildRefTable>().infoList)
+        {
+            dic[row.id] = row;
+        }
+        return dic;
+    }
+
+    public BossWildRef GetWildBossByBossIDRef(int bossId)
+    {
+        return GetRef(LoadTable<BossWildRefTable>().infoList, x => x.bossId, bossId);
+    }
+
+    public MonsterRef GetMonsterRef(int id)
+    {
+        return GetRef(LoadTable<MonsterRefTable>().infoList, x => x.id, id);
+    }
+
+    public MonsterDistributionRef GetMonsterDistributionRef(int id)
+    {
+        return GetRef(LoadTable<MonsterDistributionRefTable>().infoList, x => x.id, id);
+    }
 }

@@ -16,6 +16,8 @@ public class GameCenter : MonoBehaviour
     public static MainPlayerMng mainPlayerMng;
     public static InventoryMng inventoryMng;
     public static SystemSettingMng systemSettingMng;
+    public static WildBossMng wildBossMng;
+    public static PreviewManager previewManager;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -33,6 +35,8 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng = new MainPlayerMng();
         inventoryMng = new InventoryMng();
         systemSettingMng = new SystemSettingMng();
+        wildBossMng = new WildBossMng();
+        previewManager = new PreviewManager();
     }
 
     void Start()

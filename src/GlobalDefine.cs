@@ -944,6 +944,11 @@ public enum ImpactArea
 {
 }
 
+public enum PreviewConfigType
+{
+    Task = 0,
+}
+
 public enum ResourceType
 {
     GUI = 0,

@@ -85,8 +85,7 @@ public class GuildKillBossRewardWnd : GUIBase {
 
     void OnClickQuitBtn(GameObject obj)
     {
-        // Closing releases the WILDBOSSWIN GUI type.
-        GameCenter.uIMng.ReleaseGUI(GUIType.WILDBOSSWIN);
+        GameCenter.uIMng.ReleaseGUI(GUIType.GUILDKILLBOSSWIN);
     }
     public void Refresh()
     {

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// The main player's object in the scene.
 /// </summary>
@@ -8,4 +10,13 @@ public class MainPlayer : InteractObject
 
     public int MaxHp { get { return actorInfo.MaxHp; } }
     public int Prof { get { return actorInfo.Prof; } }
+
+    /// <summary>
+    /// Sets off toward the field boss. There is no scene to walk here, so the way is only told.
+    /// </summary>
+    public void GoTraceWildBoss(int bossId)
+    {
+        BossWildRef boss = ConfigMng.Instance.GetWildBossByBossIDRef(bossId);
+        Debug.Log("MainPlayer: 前往" + boss.sceneName + "寻找" + boss.name);
+    }
 }

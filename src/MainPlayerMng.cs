@@ -37,4 +37,9 @@ public class MainPlayerMng
             GameCenter.curMainPlayer.curHp = pt.hp;
         }
     }
+
+    /// <summary>
+    /// Now, in whole seconds since 1970 (UTC).
+    /// </summary>
+    public int CurTime { get { return (int)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds; } }
 }
