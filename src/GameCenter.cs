@@ -25,6 +25,8 @@ public class GameCenter : MonoBehaviour
     public static PetMng petMng;
     public static SkillMng skillMng;
     public static MallMng mallMng;
+    public static WildBossMng wildBossMng;
+    public static PreviewManager previewManager;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -51,6 +53,8 @@ public class GameCenter : MonoBehaviour
         petMng = new PetMng();
         skillMng = new SkillMng();
         mallMng = new MallMng();
+        wildBossMng = new WildBossMng();
+        previewManager = new PreviewManager();
     }
 
     void Start()

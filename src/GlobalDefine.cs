@@ -990,6 +990,11 @@ public enum MyFriendActionType
     AskForHistoryAdd = 0,
 }
 
+public enum PreviewConfigType
+{
+    Task = 0,
+}
+
 public enum ResourceType
 {
     GUI = 0,
