@@ -151,14 +151,14 @@ public class ChapterDungenWnd : GUIBase
         {
             if (chapter[index] != null)
             {
+                chapter[index].gameObject.SetActive(true);
                 chapter[index].RefreshChapterItem(data);
             }
            
             index++;
         }
         
-        // Slots left over after the last chapter are hidden; used slots are not reactivated here,
-        // so a slot hidden once stays hidden until something else enables it.
+        // Slots left over after the last chapter are hidden; used slots are shown again above.
         while (index < chapter.Length)
         {
             if (chapter[index] != null)

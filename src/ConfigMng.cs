@@ -104,4 +104,33 @@ public class ConfigMng
     {
         return GetRef(LoadTable<PlayerConfigTable>().infoList, x => x.id, prof);
     }
+
+    /// <summary>
+    /// The chapters of that difficulty (0 normal, 1 hero) by id, in the table's order.
+    /// </summary>
+    public FDictionary GetDungenChapterDiff(int diff)
+    {
+        FDictionary chapters = new FDictionary();
+        foreach (DungeonChapter chapter in LoadTable<DungeonChapterRefTable>().infoList)
+        {
+            if ((int)chapter.diff == diff)
+            {
+                chapters[chapter.id] = chapter;
+            }
+        }
+        return chapters;
+    }
+
+    /// <summary>
+    /// The first clear-count reward list (ids 100 to 199) or the second (ids 200 and up).
+    /// </summary>
+    public List<DungenrewardRef> GetDungenreward(bool first)
+    {
+        return LoadTable<DungenrewardRefTable>().infoList.FindAll(x => (x.id < 200) == first);
+    }
+
+    public DungeonGroupRef GetDungeonGroupRef(int id)
+    {
+        return GetRef(LoadTable<DungeonGroupRefTable>().infoList, x => x.id, id);
+    }
 }

@@ -16,6 +16,9 @@ public class GameCenter : MonoBehaviour
     public static MainPlayerMng mainPlayerMng;
     public static InventoryMng inventoryMng;
     public static SystemSettingMng systemSettingMng;
+    public static DungeonMng dungeonMng;
+    public static TeamMng teamMng;
+    public static BattleFieldMng battleFieldMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -33,6 +36,9 @@ public class GameCenter : MonoBehaviour
         mainPlayerMng = new MainPlayerMng();
         inventoryMng = new InventoryMng();
         systemSettingMng = new SystemSettingMng();
+        dungeonMng = new DungeonMng();
+        teamMng = new TeamMng();
+        battleFieldMng = new BattleFieldMng();
     }
 
     void Start()

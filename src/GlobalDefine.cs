@@ -903,6 +903,11 @@ public enum FlagGrab
     Lost, Got
 }
 
+public enum FunctionType
+{
+    Dragon = 0,
+}
+
 public enum GUIType
 {
     NONE = 0,

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;
 
@@ -27,6 +28,7 @@ public class MainPlayerMng
             GameCenter.curMainPlayer.actorInfo = mainPlayerInfo;
         }
         GameCenter.curMainPlayer.curHp = pt.hp;
+        funOpen = pt.fun_open;
     }
 
     protected void S2C_UsrHp(pt_usr_hp_d102 pt)
@@ -36,5 +38,16 @@ public class MainPlayerMng
         {
             GameCenter.curMainPlayer.curHp = pt.hp;
         }
+    }
+
+    protected List<int> funOpen = new List<int>();
+
+    /// <summary>
+    /// Whether the function has reached that value.
+    /// </summary>
+    public bool IsOpenFun(FunctionType type, int param)
+    {
+        int index = (int)type;
+        return index < funOpen.Count && funOpen[index] >= param;
     }
 }

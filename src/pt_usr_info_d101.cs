@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace st.net.NetBase
 {
     /// <summary>
@@ -22,5 +24,9 @@ namespace st.net.NetBase
         public int hp;
         public int max_hp;
         public uint buy_gold_times;
+        /// <summary>
+        /// The value each function (by FunctionType) has reached.
+        /// </summary>
+        public List<int> fun_open = new List<int>();
     }
 }

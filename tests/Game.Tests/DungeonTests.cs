@@ -1,0 +1,157 @@
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+public class DungeonTests : GameTest
+{
+    static DungenRewardItem[] Rewards()
+    {
+        return PlayerLoop.FindActive("rewardGird").GetComponentsInChildren<DungenRewardItem>();
+    }
+
+    static UISpriteEx.ColorGray Gray(string path)
+    {
+        return PlayerLoop.FindActive(path).GetComponent<UISpriteEx>().IsGray;
+    }
+
+    /// <summary>
+    /// Boots against a server whose state the setup changed first, then waits for the dungeon data.
+    /// </summary>
+    void BootWith(System.Action<JsonObject> setup)
+    {
+        server = new GameServer.Server();
+        setup(server.Player);
+        server.Start(0);
+        Launcher.Boot();
+        GameCenter.loginMng.Quaue_Port = server.Port;
+        RunUntil(() => GameCenter.dungeonMng.haveGetRewardList.Count > 0);
+    }
+
+    void OpenChapters(System.Action<JsonObject> setup = null)
+    {
+        BootWith(setup ?? (p => { }));
+        GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+        Frames();
+    }
+
+    [Fact]
+    public void ChapterWindowShowsProgressLocksDifficultiesAndClaimsRewards()
+    {
+        OpenChapters();
+        Assert.Equal("75%", Text("chapter0/progressGo/progressLabel"));
+        Assert.Equal(UISpriteEx.ColorGray.normal, Gray("chapter0/iconSp"));
+        Assert.True(Shown("chapter1/lockGo") && !Shown("chapter1/progressGo"));
+        Assert.Equal(UISpriteEx.ColorGray.Gray, Gray("chapter1/iconSp"));
+
+        PlayerLoop.Click("normalBtn");
+        Assert.Equal("幽暗森林(英雄)", Text("chapter0/nameLabel"));
+        Assert.False(Shown("chapter3"));
+        PlayerLoop.Click("heroBtn");
+        Assert.Equal("天空之城", Text("chapter3/nameLabel"));
+
+        DungenRewardItem[] rewards = Rewards();
+        Assert.True(rewards[0].finshGo.activeSelf && !rewards[0].canGetEffect.activeSelf);
+        Assert.True(rewards[1].canGetEffect.activeSelf && !rewards[1].finshGo.activeSelf);
+        Assert.Equal("通关副本 3/5次", rewards[2].num.text);
+        rewards[1].getRewadBtn.SendMessage("OnClick");
+        RunUntil(() => rewards[1].finshGo.activeSelf);
+        Assert.Equal(150, server.Count(5));
+
+        PlayerLoop.Click("chapter0");
+        Assert.Equal(1, GameCenter.dungeonMng.curChooseChapter.id);
+        Assert.Contains("UIMng: no window for DUNGEON", log);
+        PlayerLoop.Click("shopGo");
+        Assert.Contains("UIMng: no window for DUNGEONSTORE", log);
+    }
+
+    [Fact]
+    public void HeroDifficultyNeedsTheDragonFunctionAtFive()
+    {
+        OpenChapters(p => p["fun_open"] = new JsonArray(4));
+        PlayerLoop.Click("normalBtn");
+        Frames();
+        Assert.Equal(0, GameCenter.dungeonMng.CurChapterDiff);
+        Assert.Equal("英雄难度尚未开启", Text("msgLabel"));
+    }
+
+    [Fact]
+    public void SecondRewardListShowsOnceTheFirstIsClaimedAndAFullBagRefuses()
+    {
+        OpenChapters(p =>
+        {
+            p["dungeon"]["rewards"] = new JsonArray(101, 102, 103);
+            p["dungeon"]["times"] = 12;
+            p["bag_size"] = 1;
+        });
+        DungenRewardItem[] rewards = Rewards();
+        Assert.True(rewards[0].canGetEffect.activeSelf);
+        Assert.Equal("通关副本 12/20次", rewards[1].num.text);
+        rewards[0].getRewadBtn.SendMessage("OnClick");
+        Frames(5);
+        Assert.Equal("背包已满，请先清理背包", Text("msgLabel"));
+        Assert.Equal(3, GameCenter.dungeonMng.haveGetRewardList.Count);
+    }
+
+    static DGMatchPlayerUI[] Rows()
+    {
+        return PlayerLoop.FindActive("DUNGEONREADY/grid").GetComponentsInChildren<DGMatchPlayerUI>();
+    }
+
+    [Fact]
+    public void MatchOpensTheReadyWindowWhereReadyAndQuitWork()
+    {
+        BootWith(p => { });
+        server.Command("match 2");
+        RunUntil(() => Shown("DUNGEONREADY"));
+        Frames();
+        Assert.Equal("[b]狼王巢穴", Text("dungeonName"));
+        Assert.Equal("[b]15", Text("waitTime"));
+        DGMatchPlayerUI[] rows = Rows();
+        Assert.Equal(new[] { "[b]逍遥子", "[b]风清扬", "[b]任盈盈" }, System.Array.ConvertAll(rows, r => r.playerName.text));
+        Assert.Equal("head_mage", rows[1].icon.spriteName);
+        Assert.Equal("[b]44", rows[1].lev.text);
+        Frames(21);
+        Assert.Equal("[b]14", Text("waitTime"));
+
+        ClickAndWait("readyBtn", () => rows[0].readyYES.gameObject.activeSelf);
+        Assert.False(Shown("readyBtn") || rows[1].readyYES.gameObject.activeSelf);
+        ClickAndWait("quitBtn", () => !Shown("DUNGEONREADY"));
+    }
+
+    [Fact]
+    public void QuitAsksAMemberFirstButNotTheLeader()
+    {
+        BootWith(p => p["dungeon"]["team"]["in_team"] = true);
+        RunUntil(() => GameCenter.teamMng.isInTeam);
+        server.Command("match 1");
+        RunUntil(() => Shown("DUNGEONREADY"));
+        PlayerLoop.Click("quitBtn");
+        Frames(10);
+        Assert.True(Shown("DUNGEONREADY"));
+        Assert.Equal("你在队伍中，退出将取消整个队伍的匹配，确定退出吗？", Text("msgLabel"));
+        ClickAndWait("okBtn", () => !Shown("DUNGEONREADY"));
+
+        server.Command("team leader");
+        RunUntil(() => GameCenter.teamMng.isLeader);
+        server.Command("match 1");
+        RunUntil(() => Shown("DUNGEONREADY"));
+        ClickAndWait("quitBtn", () => !Shown("DUNGEONREADY"));
+        Assert.False(Shown("MessageBox(Clone)"));
+    }
+
+    [Fact]
+    public void BattlefieldRowIsReadyWhenItsUidIsInTheReadyList()
+    {
+        BootWith(p => { });
+        GameCenter.battleFieldMng.BattleReadyMemList.Add(7);
+        TeamMenberInfo member = new TeamMenberInfo();
+        member.baseInfo = new TeamMemberBaseInfo { uid = 7, name = "令狐冲", lev = 50, prof = 3 };
+        DGMatchPlayerUI ready = DGMatchPlayerUI.CreateNew(member, null);
+        member.baseInfo.uid = 8;
+        DGMatchPlayerUI notReady = DGMatchPlayerUI.CreateNew(member, null);
+        Assert.Equal("[b]令狐冲", ready.playerName.text);
+        Assert.Equal("head_assassin", ready.icon.spriteName);
+        Assert.True(ready.readyYES.gameObject.activeSelf && !ready.readyNO.gameObject.activeSelf);
+        Assert.True(notReady.readyNO.gameObject.activeSelf && !notReady.readyYES.gameObject.activeSelf);
+    }
+}
