@@ -133,4 +133,14 @@ public class ConfigMng
     {
         return GetRef(LoadTable<DungeonGroupRefTable>().infoList, x => x.id, id);
     }
+
+    public SysOpenRef GetSysOpenRefBySysID(int sysId)
+    {
+        return GetRef(LoadTable<SysOpenRefTable>().infoList, x => x.id, sysId);
+    }
+
+    public DrawRef GetDrawRef(int id)
+    {
+        return GetRef(LoadTable<DrawRefTable>().infoList, x => x.id, id);
+    }
 }

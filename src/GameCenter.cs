@@ -19,6 +19,11 @@ public class GameCenter : MonoBehaviour
     public static DungeonMng dungeonMng;
     public static TeamMng teamMng;
     public static BattleFieldMng battleFieldMng;
+    public static MoveSandMng moveSandMng;
+    public static TaskMng taskMng;
+    public static LargeMapMng largeMapMng;
+    public static CommonRewardMng commonRewardMng;
+    public static RandomChestMng randomChestMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -39,6 +44,11 @@ public class GameCenter : MonoBehaviour
         dungeonMng = new DungeonMng();
         teamMng = new TeamMng();
         battleFieldMng = new BattleFieldMng();
+        moveSandMng = new MoveSandMng();
+        taskMng = new TaskMng();
+        largeMapMng = new LargeMapMng();
+        commonRewardMng = new CommonRewardMng();
+        randomChestMng = new RandomChestMng();
     }
 
     void Start()

@@ -949,10 +949,20 @@ public enum ImpactArea
 {
 }
 
+public enum JacketPotType
+{
+    RANDCHEST = 0,
+}
+
 public enum ResourceType
 {
     GUI = 0,
     TEXTURE = 1,
+}
+
+public enum RewardSystemType
+{
+    Sign = 0,
 }
 
 public enum SceneType

@@ -111,4 +111,12 @@ public class InventoryMng
             OnBackpackUpdate();
         }
     }
+
+    /// <summary>
+    /// Asks for more bag cells when the bag has too few free for a random chest draw.
+    /// </summary>
+    public void C2S_ExpandBagForRandomChest()
+    {
+        GameCenter.netClient.Send(new pt_req_expand_bag_c906());
+    }
 }

@@ -8,4 +8,8 @@ public class MainPlayer : InteractObject
 
     public int MaxHp { get { return actorInfo.MaxHp; } }
     public int Prof { get { return actorInfo.Prof; } }
+    /// <summary>
+    /// What the player picked in the scene.
+    /// </summary>
+    public InteractObject CurTarget { get; set; }
 }
