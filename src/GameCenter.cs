@@ -27,6 +27,14 @@ public class GameCenter : MonoBehaviour
     public static MallMng mallMng;
     public static WildBossMng wildBossMng;
     public static PreviewManager previewManager;
+    public static DungeonMng dungeonMng;
+    public static TeamMng teamMng;
+    public static BattleFieldMng battleFieldMng;
+    public static MoveSandMng moveSandMng;
+    public static TaskMng taskMng;
+    public static LargeMapMng largeMapMng;
+    public static CommonRewardMng commonRewardMng;
+    public static RandomChestMng randomChestMng;
 
     public static MainPlayer curMainPlayer;
     public static GameStage curGameStage;
@@ -55,6 +63,14 @@ public class GameCenter : MonoBehaviour
         mallMng = new MallMng();
         wildBossMng = new WildBossMng();
         previewManager = new PreviewManager();
+        dungeonMng = new DungeonMng();
+        teamMng = new TeamMng();
+        battleFieldMng = new BattleFieldMng();
+        moveSandMng = new MoveSandMng();
+        taskMng = new TaskMng();
+        largeMapMng = new LargeMapMng();
+        commonRewardMng = new CommonRewardMng();
+        randomChestMng = new RandomChestMng();
     }
 
     void Start()

@@ -908,6 +908,11 @@ public enum FlagGrab
     Lost, Got
 }
 
+public enum FunctionType
+{
+    Dragon = 0,
+}
+
 public enum GUIType
 {
     NONE = 0,
@@ -956,6 +961,11 @@ public enum ImpactArea
 {
 }
 
+public enum JacketPotType
+{
+    RANDCHEST = 0,
+}
+
 public enum MallInfo
 {
     DIAMOND = 2,
@@ -999,6 +1009,11 @@ public enum ResourceType
 {
     GUI = 0,
     TEXTURE = 1,
+}
+
+public enum RewardSystemType
+{
+    Sign = 0,
 }
 
 public enum SceneType

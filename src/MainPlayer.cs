@@ -19,4 +19,9 @@ public class MainPlayer : InteractObject
         BossWildRef boss = ConfigMng.Instance.GetWildBossByBossIDRef(bossId);
         Debug.Log("MainPlayer: 前往" + boss.sceneName + "寻找" + boss.name);
     }
+
+    /// <summary>
+    /// What the player picked in the scene.
+    /// </summary>
+    public InteractObject CurTarget { get; set; }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;
 
@@ -27,6 +28,7 @@ public class MainPlayerMng
             GameCenter.curMainPlayer.actorInfo = mainPlayerInfo;
         }
         GameCenter.curMainPlayer.curHp = pt.hp;
+        funOpen = pt.fun_open;
     }
 
     protected void S2C_UsrHp(pt_usr_hp_d102 pt)
@@ -42,4 +44,15 @@ public class MainPlayerMng
     /// Now, in whole seconds since 1970 (UTC).
     /// </summary>
     public int CurTime { get { return (int)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds; } }
+
+    protected List<int> funOpen = new List<int>();
+
+    /// <summary>
+    /// Whether the function has reached that value.
+    /// </summary>
+    public bool IsOpenFun(FunctionType type, int param)
+    {
+        int index = (int)type;
+        return index < funOpen.Count && funOpen[index] >= param;
+    }
 }
