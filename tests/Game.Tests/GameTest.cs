@@ -28,6 +28,12 @@ public abstract class GameTest : IDisposable
         Launcher.Boot();
         GameCenter.loginMng.Quaue_Port = server.Port;
         RunUntil(() => GameCenter.curMainPlayer != null);
+        // The rest of the login data follows the main player's at once: let it arrive.
+        for (int i = 0; i < 40; i++)
+        {
+            Thread.Sleep(3);
+            PlayerLoop.Step(0.001f);
+        }
     }
 
     protected static void Frames(int count = 1, float deltaTime = 0.05f)
@@ -35,14 +41,17 @@ public abstract class GameTest : IDisposable
         for (int i = 0; i < count; i++) PlayerLoop.Step(deltaTime);
     }
 
-    /// <summary>Runs frames until the condition holds (the server's reply was handled).</summary>
+    /// <summary>
+    /// Runs short frames until the condition holds (the server's reply was handled), so that little
+    /// game time passes however long the server takes.
+    /// </summary>
     protected static void RunUntil(Func<bool> condition)
     {
-        for (int i = 0; i < 400; i++)
+        for (int i = 0; i < 4000; i++)
         {
-            PlayerLoop.Step(0.02f);
+            PlayerLoop.Step(0.005f);
             if (condition()) return;
-            Thread.Sleep(5);
+            Thread.Sleep(1);
         }
         throw new TimeoutException("condition not met");
     }
