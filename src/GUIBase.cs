@@ -13,11 +13,17 @@ public class GUIBase : MonoBehaviour
     public GUIZLayer Layer { get { return layer; } }
     public bool IsOpen { get; protected set; }
 
+    /// <summary>
+    /// Opening an open one runs OnOpen again without binding its events twice.
+    /// </summary>
     public void OpenUI()
     {
         gameObject.SetActive(true);
-        IsOpen = true;
-        HandEvent(true);
+        if (!IsOpen)
+        {
+            IsOpen = true;
+            HandEvent(true);
+        }
         OnOpen();
     }
 

@@ -9,11 +9,17 @@ public class SubWnd : MonoBehaviour
 
     public bool IsOpen { get; protected set; }
 
+    /// <summary>
+    /// Opening an open one runs OnOpen again without binding its events twice.
+    /// </summary>
     public void OpenUI()
     {
         gameObject.SetActive(true);
-        IsOpen = true;
-        HandEvent(true);
+        if (!IsOpen)
+        {
+            IsOpen = true;
+            HandEvent(true);
+        }
         OnOpen();
     }
 
