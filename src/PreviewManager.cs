@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Model previews drawn into a UI texture. No models are rendered here: a placeholder picture
-/// stands in for the model.
+/// Stand-in for the model preview, which is rendering and not here: a placeholder picture takes
+/// the place of the model in the UI texture.
 /// </summary>
 public class PreviewManager
 {
