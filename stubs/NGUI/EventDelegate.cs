@@ -16,10 +16,6 @@ public class EventDelegate
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { Set(call); }
-    public EventDelegate(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; }
-
-    public MonoBehaviour target { get { return mTarget; } set { mTarget = value; mCallback = null; } }
-    public string methodName { get { return mMethodName; } set { mMethodName = value; mCallback = null; } }
 
     public bool isValid
     {
@@ -91,12 +87,6 @@ public class EventDelegate
 
     public override int GetHashCode() { return mMethodName == null ? 0 : mMethodName.GetHashCode(); }
 
-    public override string ToString()
-    {
-        if ((object)mTarget != null) return mTarget.GetType().Name + "/" + mMethodName;
-        return mCallback != null ? "[delegate]" : "[empty]";
-    }
-
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
@@ -112,24 +102,6 @@ public class EventDelegate
         EventDelegate ed = new EventDelegate(callback);
         list.Add(ed);
         return ed;
-    }
-
-    public static EventDelegate Add(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null || ev == null) return null;
-        if (ev.mCallback != null) return Add(list, ev.mCallback);
-        foreach (EventDelegate d in list)
-            if (d != null && d.Equals(ev)) return d;
-        EventDelegate copy = new EventDelegate(ev.mTarget, ev.mMethodName);
-        list.Add(copy);
-        return copy;
-    }
-
-    public static void Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return;
-        list.Clear();
-        if (callback != null) list.Add(new EventDelegate(callback));
     }
 
     public static bool Remove(List<EventDelegate> list, Callback callback)

@@ -4,19 +4,13 @@ using UnityEngine;
 
 public class UIButton : MonoBehaviour, IShowable
 {
-    public static UIButton current;
-
     public List<EventDelegate> onClick = new List<EventDelegate>();
-    public bool isEnabled = true;
 
     void OnClick()
     {
-        if (!enabled || !isEnabled) return;
-        UIButton prev = current;
-        current = this;
-        try { EventDelegate.Execute(onClick); }
-        finally { current = prev; }
+        if (!enabled) return;
+        EventDelegate.Execute(onClick);
     }
 
-    public virtual string Show() { return isEnabled ? "button" : "button disabled"; }
+    public virtual string Show() { return "button"; }
 }

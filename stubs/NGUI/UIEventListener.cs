@@ -9,16 +9,10 @@ public class UIEventListener : MonoBehaviour
 
     [NonSerialized] public object parameter;
     [NonSerialized] public VoidDelegate onClick;
-    [NonSerialized] public VoidDelegate onDoubleClick;
-    [NonSerialized] public BoolDelegate onHover;
     [NonSerialized] public BoolDelegate onPress;
-    [NonSerialized] public BoolDelegate onSelect;
 
     void OnClick() { if (onClick != null) onClick(gameObject); }
-    void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
-    void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
     void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-    void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
 
     public static UIEventListener Get(GameObject go)
     {

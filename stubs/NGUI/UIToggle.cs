@@ -4,7 +4,6 @@ using UnityEngine;
 
 public class UIToggle : MonoBehaviour, IShowable
 {
-    public static UIToggle current;
     static readonly List<UIToggle> all = new List<UIToggle>();
 
     public int group;
@@ -61,13 +60,7 @@ public class UIToggle : MonoBehaviour, IShowable
         RunOnChange();
     }
 
-    void RunOnChange()
-    {
-        UIToggle prev = current;
-        current = this;
-        try { EventDelegate.Execute(onChange); }
-        finally { current = prev; }
-    }
+    void RunOnChange() { EventDelegate.Execute(onChange); }
 
     void OnClick()
     {

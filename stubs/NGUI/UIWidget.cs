@@ -4,21 +4,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour, IShowable
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
-
     public Color color = Color.white;
-    public int width = 100;
-    public int height = 100;
-    public int depth;
-    public Pivot pivot = Pivot.Center;
-
-    public float alpha
-    {
-        get { return color.a; }
-        set { Color c = color; c.a = value; color = c; }
-    }
-
-    public void MarkAsChanged() { }
 
     public virtual string Show() { return null; }
 
@@ -37,21 +23,14 @@ public class UIWidget : MonoBehaviour, IShowable
 public class UILabel : UIWidget
 {
     public string text = "";
-    public int fontSize = 16;
 
     public override string Show() { return enabled ? "label \"" + (text ?? "") + "\"" : null; }
 }
 
 public class UISprite : UIWidget
 {
-    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-
     public string spriteName;
     public float fillAmount = 1f;
-    public object atlas;
-    public Type type = Type.Simple;
-
-    public void MakePixelPerfect() { }
 
     public override string Show()
     {

@@ -12,14 +12,8 @@ namespace UnityEngine
         internal bool active = true;
         internal bool isAsset;          // asset (prefab) or a clone under construction: not in the scene, no messages
         internal bool dontDestroyOnLoad;
-        string tagName = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool asset)
         {
             this.name = name;
@@ -34,10 +28,6 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (tr.parentT == null || tr.parentT.go.activeInHierarchy);
         internal bool Live => !destroyed && !isAsset && activeInHierarchy;
-        public string tag { get => tagName; set => tagName = value ?? "Untagged"; }
-        public int layer { get; set; }
-        public bool CompareTag(string t) => tagName == t;
-        public SceneManagement.Scene scene => isAsset ? default : SceneManagement.SceneManager.GetActiveScene();
 
         public void SetActive(bool value)
         {
@@ -57,26 +47,18 @@ namespace UnityEngine
             foreach (var c in components) if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (var c in components) if (c.GetType().Name == type) return c;
-            return null;
-        }
         public T[] GetComponents<T>()
         {
             var res = new List<T>();
             foreach (var c in components) if (c is T t) res.Add(t);
             return res.ToArray();
         }
-        public Component[] GetComponents(Type type) => components.FindAll(type.IsInstanceOfType).ToArray();
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive)
+        public T GetComponentInChildren<T>()
         {
             var l = new List<T>();
-            Collect(this, includeInactive, l, true);
+            Collect(this, false, l, true);
             return l.Count > 0 ? l[0] : default;
         }
-        public Component GetComponentInChildren(Type type) => GetComponentsInChildren(type, false) is var a && a.Length > 0 ? a[0] : null;
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -84,29 +66,12 @@ namespace UnityEngine
             Collect(this, includeInactive, l, false);
             return l.ToArray();
         }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            var l = new List<Component>();
-            Collect(this, includeInactive, l, false);
-            return l.FindAll(type.IsInstanceOfType).ToArray();
-        }
         static bool Collect<T>(GameObject g, bool inactive, List<T> l, bool first)
         {
             if (!inactive && !g.activeInHierarchy) return false;
             foreach (var c in g.components) if (c is T t) { l.Add(t); if (first) return true; }
             foreach (var ch in g.tr.children.ToArray()) if (Collect(ch.go, inactive, l, first)) return true;
             return false;
-        }
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t.parentT) { var c = t.go.GetComponent<T>(); if (c != null) return c; }
-            return default;
-        }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var l = new List<T>();
-            for (var t = tr; t != null; t = t.parentT) l.AddRange(t.go.GetComponents<T>());
-            return l.ToArray();
         }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
@@ -116,9 +81,6 @@ namespace UnityEngine
             if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
                 throw new ArgumentException("AddComponent: " + type + " is not a concrete Component type");
             if (type == typeof(Transform)) return tr;
-            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (rt != null && !rt.IsAbstract && GetComponent(rt) == null) AddComponent(rt);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
             components.Add(c);
@@ -135,8 +97,6 @@ namespace UnityEngine
         }
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
@@ -154,13 +114,5 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-
-        public static GameObject Find(string name) => PlayerLoop.FindActive(name);
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (var g in PlayerLoop.AllLive()) if (g.tagName == tag) return g;
-            return null;
-        }
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 }

@@ -20,18 +20,16 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        sealed class InvokeEntry { public MonoBehaviour mb; public string name; public System.Reflection.MethodInfo m; public double due; public float rate; public bool cancelled; }
+        sealed class InvokeEntry { public MonoBehaviour mb; public System.Reflection.MethodInfo m; public double due; public bool cancelled; }
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, double due, int frame)> destroys = new List<(Object, double, int)>();
         static bool inFrame;
         static List<string> guiRecords = new List<string>(), lastGui = new List<string>();
         static string guiClick;
 
-        public static bool QuitRequested { get; set; }
-        public static string ResourcesRoot { get; set; }
+        public static bool QuitRequested { get; internal set; }
         public static string PersistentDataPath { get; set; }
         public static Dictionary<string, Action<string[]>> Commands { get; } = new Dictionary<string, Action<string[]>>();
-        public static void RegisterScene(string name) => SceneManager.registered.Add(name);
         public static IEnumerable<GameObject> RootObjects => roots.ToArray();
 
         // ---- hierarchy walks ----
@@ -121,7 +119,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb)
                 {
                     StopCoroutines(mb, null);
-                    CancelInvokes(mb, null);
+                    CancelInvokes(mb);
                     if (mb.enabledState) { mb.enabledState = false; Messages.Call(mb, "OnDisable"); }
                     if (mb.awoken && !c.go.isAsset) Messages.Call(mb, "OnDestroy");
                 }
@@ -146,7 +144,7 @@ namespace UnityEngine
             {
                 foreach (var c in x.components)
                 {
-                    if (c is MonoBehaviour mb) { StopCoroutines(mb, null); CancelInvokes(mb, null); }
+                    if (c is MonoBehaviour mb) { StopCoroutines(mb, null); CancelInvokes(mb); }
                     c.destroyed = true;
                 }
                 x.destroyed = true;
@@ -211,18 +209,16 @@ namespace UnityEngine
         }
 
         // ---- invokes ----
-        internal static void AddInvoke(MonoBehaviour mb, string name, float time, float rate)
+        internal static void AddInvoke(MonoBehaviour mb, string name, float time)
         {
             var m = Messages.Find(mb.GetType(), name);
             if (m == null) { Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called."); return; }
-            invokes.Add(new InvokeEntry { mb = mb, name = name, m = m, due = Time.now + time, rate = rate });
+            invokes.Add(new InvokeEntry { mb = mb, m = m, due = Time.now + time });
         }
-        internal static void CancelInvokes(MonoBehaviour mb, string name)
+        internal static void CancelInvokes(MonoBehaviour mb)
         {
-            foreach (var i in invokes) if (i.mb == (object)mb && (name == null || i.name == name)) i.cancelled = true;
+            foreach (var i in invokes) if (i.mb == (object)mb) i.cancelled = true;
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string name) =>
-            invokes.Exists(i => !i.cancelled && i.mb == (object)mb && (name == null || i.name == name));
         static void RunInvokes()
         {
             foreach (var i in invokes.ToArray())
@@ -230,7 +226,7 @@ namespace UnityEngine
                 if (i.cancelled) continue;
                 if (!Object.Alive(i.mb)) { i.cancelled = true; continue; }
                 if (Time.now < i.due - 1e-6) continue;
-                if (i.rate > 0) i.due += i.rate; else i.cancelled = true;
+                i.cancelled = true;
                 Messages.Invoke(i.mb, i.m, null);
             }
             invokes.RemoveAll(i => i.cancelled);
@@ -260,9 +256,7 @@ namespace UnityEngine
             inFrame = true;
             try
             {
-                Time.unscaledDeltaTime = deltaTime;
-                Time.unscaledTime += deltaTime;
-                Time.deltaTime = deltaTime * Time.timeScale;
+                Time.deltaTime = deltaTime;
                 Time.now += Time.deltaTime;
                 Time.frameCount++;
                 var list = LiveBehaviours(null);
