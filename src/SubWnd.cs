@@ -1,45 +1,7 @@
-using UnityEngine;
-
 /// <summary>
-/// A page inside a window, switched by GUIBase.SwitchToSubWnd.
+/// A page inside a window, switched by GUIBase.SwitchToSubWnd; it opens and closes as a window does.
 /// </summary>
-public class SubWnd : MonoBehaviour
+public class SubWnd : GUIBase
 {
     public SubGUIType type;
-
-    public bool IsOpen { get; protected set; }
-
-    /// <summary>
-    /// Opening an open one runs OnOpen again without binding its events twice.
-    /// </summary>
-    public void OpenUI()
-    {
-        gameObject.SetActive(true);
-        if (!IsOpen)
-        {
-            IsOpen = true;
-            HandEvent(true);
-        }
-        OnOpen();
-    }
-
-    public void CloseUI()
-    {
-        IsOpen = false;
-        HandEvent(false);
-        OnClose();
-        gameObject.SetActive(false);
-    }
-
-    protected virtual void OnOpen()
-    {
-    }
-
-    protected virtual void OnClose()
-    {
-    }
-
-    protected virtual void HandEvent(bool _bind)
-    {
-    }
 }
