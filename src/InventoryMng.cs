@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using st.net.NetBase;
 
 /// <summary>
-/// The main player's bag and purchases. Currencies are items too (EquipmentRef rows 1 to 6), counted
+/// The main player's bag and purchases. Currencies are items too (EquipmentRef rows 1, 2, 5, 13, 18 and 20), counted
 /// from the main player's base values.
 /// </summary>
 public class InventoryMng
@@ -15,10 +15,10 @@ public class InventoryMng
     {
         { 1, ActorBaseTag.Coin },
         { 2, ActorBaseTag.Diamond },
-        { 3, ActorBaseTag.Hornor },
-        { 4, ActorBaseTag.Emblem },
         { 5, ActorBaseTag.BindDiamond },
-        { 6, ActorBaseTag.GuildSeal },
+        { 13, ActorBaseTag.Hornor },
+        { 18, ActorBaseTag.Emblem },
+        { 20, ActorBaseTag.GuildSeal },
     };
 
     protected int buyGoldTimes;

@@ -118,7 +118,7 @@ namespace GameServer
         /// <summary>Item id of each currency (the client's InventoryMng has the same) and its state field.</summary>
         public static readonly Dictionary<int, string> Currencies = new Dictionary<int, string>
         {
-            { 1, "gold" }, { 2, "diamond" }, { 3, "hornor" }, { 4, "emblem" }, { 5, "bind_diamond" }, { 6, "guild_seal" },
+            { 1, "gold" }, { 2, "diamond" }, { 5, "bind_diamond" }, { 13, "hornor" }, { 18, "emblem" }, { 20, "guild_seal" },
         };
 
         void SendBag(Session s)
