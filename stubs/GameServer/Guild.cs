@@ -14,6 +14,7 @@ namespace GameServer
         partial void RegisterGuild()
         {
             loginSends.Add(SendGuildCall);
+            loginSends.Add(SendHeroKiller);
             handlers["pt_req_agree_guild_call_c501"] = (s, req) =>
             {
                 JsonNode player = CallPlayer((ulong)req["uid"]);
