@@ -128,9 +128,10 @@ public class GuildTests : GameTest
         Boot();
         server.Player["hero_killer"]["challenge_times"] = 0;
         GameCenter.uIMng.SwitchToUI(GUIType.HEROKILLER);
-        RunUntil(() => Text("HEROKILLER/killCount") == "2/5");
+        Assert.True(Shown("heroChallengeBtn"));
 
-        Assert.False(Shown("heroChallengeBtn"));
-        Assert.False(Shown("heroChallengeLabel"));
+        // The window's own request brings the answer with no challenge left.
+        RunUntil(() => !Shown("heroChallengeBtn") && !Shown("heroChallengeLabel"));
+        Assert.Equal("2/5", Text("HEROKILLER/killCount"));
     }
 }
