@@ -163,4 +163,42 @@ public class StartTests : GameTest
         Assert.Null(ConfigMng.Instance.GetEquipmentRef(999999));
         Assert.Equal(3, ConfigMng.Instance.LoadTable<BuyGoldRefTable>().infoList.Count);
     }
+
+    [Fact]
+    public void MutuallyExclusiveWindowsCloseEachOtherAndLeaveTheOthers()
+    {
+        Boot();
+        GameCenter.uIMng.SwitchToUI(GUIType.DIAMONDBUYGOLD);
+        GameCenter.uIMng.SwitchToUI(GUIType.MAINMALL);
+        GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+        Frames();
+        Assert.False(GameCenter.uIMng.GetGUI(GUIType.MAINMALL).IsOpen);
+        Assert.True(GameCenter.uIMng.GetGUI(GUIType.ChapterDungen).IsOpen);
+        Assert.True(Shown("DIAMONDBUYGOLD"));
+
+        GameCenter.uIMng.SwitchToUI(GUIType.NONE);
+        Frames();
+        Assert.False(Shown("ChapterDungen"));
+        Assert.True(Shown("DIAMONDBUYGOLD"));
+    }
+
+    [Fact]
+    public void AQuestionsButtonsCallTheirOwnDelegate()
+    {
+        Boot();
+        string said = null;
+        GameCenter.messageMng.AddClientMsg(469, new[] { "80", "元宝" }, args => said = "ok", args => said = "cancel");
+        Frames();
+        Assert.Equal("确定花费80元宝购买吗？", Text("MessageBox(Clone)/msgLabel"));
+        Assert.True(PlayerLoop.Click("okBtn"));
+        Frames();
+        Assert.Equal("ok", said);
+        Assert.False(Shown("MessageBox(Clone)"));
+
+        GameCenter.messageMng.AddClientMsg(469, new[] { "80", "元宝" }, args => said = "ok", args => said = "cancel");
+        Frames();
+        Assert.True(PlayerLoop.Click("cancelBtn"));
+        Frames();
+        Assert.Equal("cancel", said);
+    }
 }
