@@ -85,6 +85,19 @@ public class ConfigMng
         return info;
     }
 
+    /// <summary>
+    /// The rows by key, in the table's order.
+    /// </summary>
+    protected FDictionary ToFDictionary<T>(List<T> rows, Func<T, int> key)
+    {
+        FDictionary dic = new FDictionary();
+        foreach (T row in rows)
+        {
+            dic[key(row)] = row;
+        }
+        return dic;
+    }
+
     public ClientMsgRef GetClientMsgRef(int id)
     {
         return GetRef(LoadTable<ClientMsgRefTable>().infoList, x => x.id, id);
@@ -144,12 +157,7 @@ public class ConfigMng
     /// </summary>
     public FDictionary GetPetMetrisRefTable()
     {
-        FDictionary dict = new FDictionary();
-        foreach (PetGorwItemRef info in LoadTable<PetGorwItemRefTable>().infoList)
-        {
-            dict[info.id] = info;
-        }
-        return dict;
+        return ToFDictionary(LoadTable<PetGorwItemRefTable>().infoList, x => x.id);
     }
 
     public EquipSuitRef GetEquipSuitRef(int id)
@@ -190,12 +198,7 @@ public class ConfigMng
     /// </summary>
     public FDictionary GetWildBossRefTable()
     {
-        FDictionary dic = new FDictionary();
-        foreach (BossWildRef row in LoadTable<BossWildRefTable>().infoList)
-        {
-            dic[row.id] = row;
-        }
-        return dic;
+        return ToFDictionary(LoadTable<BossWildRefTable>().infoList, x => x.id);
     }
 
     public BossWildRef GetWildBossByBossIDRef(int bossId)
@@ -218,15 +221,7 @@ public class ConfigMng
     /// </summary>
     public FDictionary GetDungenChapterDiff(int diff)
     {
-        FDictionary chapters = new FDictionary();
-        foreach (DungeonChapter chapter in LoadTable<DungeonChapterRefTable>().infoList)
-        {
-            if ((int)chapter.diff == diff)
-            {
-                chapters[chapter.id] = chapter;
-            }
-        }
-        return chapters;
+        return ToFDictionary(LoadTable<DungeonChapterRefTable>().infoList.FindAll(x => (int)x.diff == diff), x => x.id);
     }
 
     /// <summary>
