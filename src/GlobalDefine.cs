@@ -940,6 +940,7 @@ public enum GUIType
     GUILDKILLBOSSWIN,
     GUILDDUNGEONPLAYER,
     GOLDBOX,
+    WORLDMAP,
 }
 
 public enum GUIZLayer

@@ -16,8 +16,8 @@ public class UIMng
     }
 
     /// <summary>
-    /// Opens the window (GUIType.NONE closes every mutually exclusive one); a mutually exclusive
-    /// window closes the others; with a SubGUIType the window switches to that sub window.
+    /// Opens the window (GUIType.NONE releases every mutually exclusive one); a mutually exclusive
+    /// window releases the others, so that they open fresh; with a SubGUIType the window switches to that sub window.
     /// </summary>
     public void SwitchToUI(GUIType type, SubGUIType subType, GUIType backType)
     {
@@ -36,11 +36,11 @@ public class UIMng
         }
         if (wnd == null || wnd.MutualExclusion)
         {
-            foreach (GUIBase other in guiDic.Values)
+            foreach (KeyValuePair<GUIType, GUIBase> other in new List<KeyValuePair<GUIType, GUIBase>>(guiDic))
             {
-                if (other != wnd && other.MutualExclusion && other.IsOpen)
+                if (other.Value != wnd && other.Value.MutualExclusion && other.Value.IsOpen)
                 {
-                    other.CloseUI();
+                    ReleaseGUI(other.Key);
                 }
             }
         }

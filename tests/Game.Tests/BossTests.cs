@@ -53,7 +53,7 @@ public class BossTests : GameTest
         Frames(4, 0.05f);
         Assert.True(Wnd.IsOpen);
         Frames(3, 0.05f);
-        Assert.False(Wnd.IsOpen);
+        Assert.Null(Wnd);
     }
 
     [Fact]
@@ -85,7 +85,9 @@ public class BossTests : GameTest
 
         GameCenter.uIMng.SwitchToUI(GUIType.NONE);
         Frames();
-        GameCenter.uIMng.SwitchToUI(GUIType.WILDBOSS);
+        OpenList();
+        row = PlayerLoop.FindActive("WILDBOSS/grid").transform.GetChild(1);
+        row.gameObject.SendMessage("OnClick");
         ClickAndWait("cancelObj", () => !row.Find("alertObj").gameObject.activeSelf);
         Assert.Equal("[b]幽冥鬼王", Text("WILDBOSS/bossName"));
         Assert.True(Shown("WILDBOSS/screenObj"));
@@ -95,12 +97,7 @@ public class BossTests : GameTest
     [Fact]
     public void TeleportForVipThreeWaitsTwentyFiveSecondsBetweenRequests()
     {
-        server = new GameServer.Server();
-        server.Player["vip"] = 3;
-        server.Start(0);
-        Launcher.Boot();
-        GameCenter.loginMng.Quaue_Port = server.Port;
-        RunUntil(() => GameCenter.curMainPlayer != null);
+        Boot(p => p["vip"] = 3);
         OpenList();
         Assert.True(Shown("WILDBOSS/transBtn") && !Shown("WILDBOSS/goBtn"));
 

@@ -14,22 +14,9 @@ public class DungeonTests : GameTest
         return PlayerLoop.FindActive(path).GetComponent<UISpriteEx>().IsGray;
     }
 
-    /// <summary>
-    /// Boots against a server whose state the setup changed first, then waits for the dungeon data.
-    /// </summary>
-    void BootWith(System.Action<JsonObject> setup)
-    {
-        server = new GameServer.Server();
-        setup(server.Player);
-        server.Start(0);
-        Launcher.Boot();
-        GameCenter.loginMng.Quaue_Port = server.Port;
-        RunUntil(() => GameCenter.dungeonMng.haveGetRewardList.Count > 0);
-    }
-
     void OpenChapters(System.Action<JsonObject> setup = null)
     {
-        BootWith(setup ?? (p => { }));
+        Boot(setup);
         GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
         Frames();
     }
@@ -100,7 +87,7 @@ public class DungeonTests : GameTest
     [Fact]
     public void MatchOpensTheReadyWindowWhereReadyAndQuitWork()
     {
-        BootWith(p => { });
+        Boot();
         server.Command("match 2");
         RunUntil(() => Shown("DUNGEONREADY"));
         Frames();
@@ -121,7 +108,7 @@ public class DungeonTests : GameTest
     [Fact]
     public void QuitAsksAMemberFirstButNotTheLeader()
     {
-        BootWith(p => p["dungeon"]["team"]["in_team"] = true);
+        Boot(p => p["dungeon"]["team"]["in_team"] = true);
         RunUntil(() => GameCenter.teamMng.isInTeam);
         server.Command("match 1");
         RunUntil(() => Shown("DUNGEONREADY"));
@@ -142,7 +129,7 @@ public class DungeonTests : GameTest
     [Fact]
     public void BattlefieldRowIsReadyWhenItsUidIsInTheReadyList()
     {
-        BootWith(p => { });
+        Boot();
         GameCenter.battleFieldMng.BattleReadyMemList.Add(7);
         TeamMenberInfo member = new TeamMenberInfo();
         member.baseInfo = new TeamMemberBaseInfo { uid = 7, name = "令狐冲", lev = 50, prof = 3 };

@@ -21,19 +21,16 @@ public abstract class GameTest : IDisposable
         Application.logMessageReceived += (text, stack, type) => { lock (log) log.Add(text); };
     }
 
-    protected void Boot()
+    /// <summary>Boots against a server whose start state the setup may change first.</summary>
+    protected void Boot(Action<System.Text.Json.Nodes.JsonObject> setup = null)
     {
         server = new GameServer.Server();
+        if (setup != null) setup(server.Player);
         server.Start(0);
         Launcher.Boot();
         GameCenter.loginMng.Quaue_Port = server.Port;
-        RunUntil(() => GameCenter.curMainPlayer != null);
-        // The rest of the login data follows the main player's at once: let it arrive.
-        for (int i = 0; i < 40; i++)
-        {
-            Thread.Sleep(3);
-            PlayerLoop.Step(0.001f);
-        }
+        // The worn equipment is the last of the login data.
+        RunUntil(() => GameCenter.inventoryMng.EquipDictionary.Count > 0);
     }
 
     protected static void Frames(int count = 1, float deltaTime = 0.05f)

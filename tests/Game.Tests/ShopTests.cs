@@ -200,7 +200,7 @@ public class ShopTests : GameTest
         PlayerLoop.Click("confirmBtn");
         Assert.Equal(1, Said("元宝不足，是否前往充值？"));
         PlayerLoop.Click("okBtn");
-        Assert.Contains("UIMng: no window for CHARGEVIP", log);
+        Assert.True(Shown("CHARGEVIP"));
         Assert.Equal(300, State("diamond"));
     }
 

@@ -104,7 +104,9 @@ public class StartTests : GameTest
         Assert.True(PlayerLoop.Click("rechangeBtn"));
         Frames();
         Assert.False(Shown("RechangeTipBox"));
-        Assert.Contains("UIMng: no window for CHARGEVIP", log);
+        Assert.Equal("充值（计费服务的替身，不收款）", Text("CHARGEVIP/rechargePage/text"));
+        Assert.True(PlayerLoop.Click("CHARGEVIP/closeBtn"));
+        Assert.False(Shown("CHARGEVIP"));
     }
 
     [Fact]
@@ -165,20 +167,21 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void MutuallyExclusiveWindowsCloseEachOtherAndLeaveTheOthers()
+    public void MutuallyExclusiveWindowsReleaseEachOtherAndLeaveTheOthers()
     {
         Boot();
         GameCenter.uIMng.SwitchToUI(GUIType.DIAMONDBUYGOLD);
+        GameCenter.uIMng.SwitchToUI(GUIType.GOLDBOX);
         GameCenter.uIMng.SwitchToUI(GUIType.MAINMALL);
-        GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+        GameCenter.uIMng.SwitchToUI(GUIType.GOLDBOX);
         Frames();
-        Assert.False(GameCenter.uIMng.GetGUI(GUIType.MAINMALL).IsOpen);
-        Assert.True(GameCenter.uIMng.GetGUI(GUIType.ChapterDungen).IsOpen);
+        Assert.Null(GameCenter.uIMng.GetGUI(GUIType.MAINMALL));
+        Assert.Equal(5, GameCenter.uIMng.GetGUI(GUIType.GOLDBOX).GetComponentsInChildren<ItemUI>().Length);
         Assert.True(Shown("DIAMONDBUYGOLD"));
 
         GameCenter.uIMng.SwitchToUI(GUIType.NONE);
         Frames();
-        Assert.False(Shown("ChapterDungen"));
+        Assert.False(Shown("GOLDBOX"));
         Assert.True(Shown("DIAMONDBUYGOLD"));
     }
 

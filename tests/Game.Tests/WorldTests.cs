@@ -1,19 +1,8 @@
-using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
 public class WorldTests : GameTest
 {
-    void BootWith(System.Action<JsonObject> setup)
-    {
-        server = new GameServer.Server();
-        setup(server.Player);
-        server.Start(0);
-        Launcher.Boot();
-        GameCenter.loginMng.Quaue_Port = server.Port;
-        RunUntil(() => GameCenter.curMainPlayer != null);
-    }
-
     static MoveSandInfo Sand(int npc)
     {
         return GameCenter.moveSandMng.moveSandList.Find(x => x.NpcID == npc);
@@ -29,7 +18,7 @@ public class WorldTests : GameTest
     [Fact]
     public void MoveSandShowsTimesLeftAndTierAmountsAndAcceptsTheTask()
     {
-        BootWith(p => { });
+        Boot();
         OpenMoveSand("NPC_2001");
         RunUntil(() => Text("MOVESAND/times") == "[b][33ff1f]3[-][ff331f]/5");
         Assert.Equal("icon_exp_pill", PlayerLoop.FindActive("oneSprite1").GetComponent<UISprite>().spriteName);
@@ -42,7 +31,7 @@ public class WorldTests : GameTest
     [Fact]
     public void MoveSandRefusesWithNoTimesLeftAndAsksNothingForAnNpcWithoutConfig()
     {
-        BootWith(p => { });
+        Boot();
         OpenMoveSand("NPC_2002");
         RunUntil(() => Sand(2002).Times == 3);
         PlayerLoop.Click("MOVESAND/sureBtn");
@@ -60,9 +49,9 @@ public class WorldTests : GameTest
     [Fact]
     public void WorldMapMarksTheCurrentSceneAndFliesToAnother()
     {
-        BootWith(p => { });
-        WorldMapWnd map = (Object.Instantiate(Resources.Load("GUI/Map/WorldMapWnd")) as GameObject).GetComponent<WorldMapWnd>();
-        map.OpenUI();
+        Boot();
+        GameCenter.uIMng.SwitchToUI(GUIType.WORLDMAP);
+        GUIBase map = GameCenter.uIMng.GetGUI(GUIType.WORLDMAP);
         RunUntil(() => Shown("mapSpots2"));
         Assert.False(Shown("mapSpots3"));
         Assert.Equal("落霞平原", Text("mapSpots1/mapName"));
@@ -88,7 +77,7 @@ public class WorldTests : GameTest
     [Fact]
     public void SourcesTipListsSourcesAndARowOpensItsTarget()
     {
-        BootWith(p => { });
+        Boot();
         ObtainTipBox box = FillSources(4);
         box.FillSourceList(ConfigMng.Instance.LoadTable<SourceRefTable>().infoList.GetRange(1, 2));
         ObtainObject[] rows = Rows();
@@ -106,7 +95,7 @@ public class WorldTests : GameTest
     [Fact]
     public void SourcesTipStaysWithMessageInArenaBattlefieldCountryWarAndDungeonScenes()
     {
-        BootWith(p => { });
+        Boot();
         ObtainTipBox box = FillSources(4);
         foreach (SceneType type in new[] { SceneType.ARENA, SceneType.BATTLEFIELD, SceneType.COUNTRYWARFIELD, SceneType.DUNGEONS })
         {
@@ -121,7 +110,7 @@ public class WorldTests : GameTest
     [Fact]
     public void GoldBoxShowsPricesAndPoolsAndDrawsWithGold()
     {
-        BootWith(p => { });
+        Boot();
         GameCenter.uIMng.SwitchToUI(GUIType.GOLDBOX);
         Frames();
         Assert.Equal("10000", Text("requestOneCoin"));
@@ -140,7 +129,7 @@ public class WorldTests : GameTest
     public void GoldBoxDrawNeedsTwoFreeCellsAndTenDrawsEleven()
     {
         int size = 0;
-        BootWith(p => { size = p["items"].AsArray().Count + 1; p["bag_size"] = size; p["gold"] = 200000; });
+        Boot(p => { size = p["items"].AsArray().Count + 1; p["bag_size"] = size; p["gold"] = 200000; });
         GameCenter.uIMng.SwitchToUI(GUIType.GOLDBOX);
         ClickAndWait("requestOneBtn", () => GameCenter.inventoryMng.BagSumNum == size + 10);
         Assert.Equal(200000, GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount);
