@@ -320,6 +320,7 @@ public class DungeonMallWnd : GUIBase
 				}
 				if (oricostIcon != null)
 				{
+					oricostIcon.gameObject.SetActive(true);
 					oricostIcon.spriteName = equipmentInfo2.IconName;
 				}
 			}

@@ -329,6 +329,7 @@ public class GuildMallWnd : GUIBase
 
                 if (oricostIcon != null)
                 {
+                    oricostIcon.gameObject.SetActive(true);
                     oricostIcon.spriteName = bitemInfo.IconName;
                 }
             }

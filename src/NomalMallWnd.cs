@@ -374,6 +374,7 @@ public class NomalMallWnd : SubWnd
                 }
                 if (this.oricostIcon != null)
                 {
+                    oricostIcon.gameObject.SetActive(true);
                     oricostIcon.spriteName = costItem.IconName;
                 }
             }

@@ -64,6 +64,7 @@ public class ShopTests : GameTest
         RunUntil(() => Text("nameLab") == "[b][ff00ff]玄铁剑");
         PlayerLoop.Click("mallItem1");
         Assert.Equal("[b][FF0000]法师蓝色防具", Text("qualityLab"));
+        Assert.False(Shown("oricostIcon"));
         PlayerLoop.Click("addBtn");
         PlayerLoop.Click("confirmBtn");
         Assert.Equal(1, Said("确定花费[b]100绑定元宝购买吗？"));
@@ -72,6 +73,9 @@ public class ShopTests : GameTest
         Assert.Equal(0, State("bind_diamond"));
         Assert.Equal(300, State("diamond"));
         Assert.Equal(2, GameCenter.inventoryMng.GetNumberByID(2003));
+        // A discounted row after a full-price one shows its original price again.
+        PlayerLoop.Click("mallItem0");
+        Assert.Equal("[b]100", Text("oricostIcon/oriPriceLab"));
     }
 
     [Fact]
@@ -81,6 +85,7 @@ public class ShopTests : GameTest
         Assert.Equal("100", Text("moneyNum"));
         Assert.Equal("[00b4ff]副本币", Text("coin/ItemUI/itemName"));
         Buy("mallItem1", () => Text("moneyNum") == "90");
+        Assert.Equal("[b]20", Text("oricostIcon/oriPriceLab"));
         Assert.Equal("[b][ff1323]2", Text("timesLab"));
         PlayerLoop.Click("DUNGEONSTORE/closeBtn");
         Frames();
@@ -105,6 +110,8 @@ public class ShopTests : GameTest
         Assert.Equal("500", Text("moneyNum"));
         Assert.Equal("[00b4ff]公会功勋", Text("exploit/ItemUI/itemName"));
         Buy("mallItem0", () => Text("moneyNum") == "400");
+        PlayerLoop.Click("mallItem1");
+        Assert.Equal("[b]300", Text("oricostIcon/oriPriceLab"));
         PlayerLoop.Click("GUILDSTROE/closeBtn");
         Frames();
         Assert.Null(GameCenter.uIMng.GetGUI(GUIType.GUILDSTROE));
