@@ -1,8 +1,8 @@
 namespace st.net.NetBase
 {
     /// <summary>
-    /// Asks for a friend action of MyFriendActionType (AskForHistoryAdd: every encounter becomes a
-    /// friend).
+    /// Asks for a friend action of MyFriendActionType (AskForHistoryAdd: every encounter the rows
+    /// offer to add, not an enemy, becomes a friend).
     /// </summary>
     public class pt_req_friend_action_c603
     {

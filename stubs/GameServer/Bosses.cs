@@ -47,6 +47,7 @@ namespace GameServer
         void BossWin(string[] args, bool guild)
         {
             int bossId = int.Parse(args[0]);
+            int rank = args.Length > 1 ? int.Parse(args[1]) : 0, damage = args.Length > 2 ? int.Parse(args[2]) : 0;
             if (!guild) ((JsonArray)WildBoss["killed"]).Add(bossId);
             JsonArray items = new JsonArray();
             foreach (JsonNode drop in Table("DropContentRefTable").Where(d => (int)d["dropContentId"] == bossId))
@@ -60,8 +61,8 @@ namespace GameServer
             Broadcast("pt_boss_settlement_d405", new JsonObject
             {
                 ["boss_id"] = bossId,
-                ["rank"] = args.Length > 1 ? int.Parse(args[1]) : 0,
-                ["damage"] = args.Length > 2 ? int.Parse(args[2]) : 0,
+                ["rank"] = rank,
+                ["damage"] = damage,
                 ["is_guild"] = guild,
                 ["items"] = items,
             });

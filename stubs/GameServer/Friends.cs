@@ -15,9 +15,9 @@ namespace GameServer
         {
             handlers["pt_req_friend_action_c603"] = (s, req) =>
             {
-                // AskForHistoryAdd: every encounter becomes a friend.
+                // AskForHistoryAdd: every encounter the rows offer to add (not an enemy) becomes a friend.
                 if ((int)req["action_type"] != 0) return;
-                foreach (JsonNode h in History) AddFriend((string)h["name"]);
+                foreach (JsonNode h in History.Where(h => (int)h["state"] != 2)) AddFriend((string)h["name"]);
                 SendFriends(s);
             };
             handlers["pt_req_add_friend_c604"] = (s, req) => { AddFriend((string)req["name"]); SendFriends(s); };
@@ -31,9 +31,10 @@ namespace GameServer
             // An encounter in the world: meet NAME STATE (0 add-friends, 1 praise, 2 enemy), now.
             Commands["meet"] = args =>
             {
+                int state = int.Parse(args[1]); // a mistyped line changes nothing
                 JsonNode old = History.FirstOrDefault(h => (string)h["name"] == args[0]);
                 if (old != null) History.Remove(old);
-                History.Add(new JsonObject { ["name"] = args[0], ["time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm"), ["state"] = int.Parse(args[1]) });
+                History.Add(new JsonObject { ["name"] = args[0], ["time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm"), ["state"] = state });
                 foreach (Session s in sessions.ToArray()) SendHistory(s);
             };
             loginSends.Add(s => { SendFriends(s); SendHistory(s); });

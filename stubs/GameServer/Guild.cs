@@ -33,6 +33,16 @@ namespace GameServer
                 CallPlayers.Remove(CallPlayer((ulong)Player["uid"]));
                 SendGuildCall(s);
             };
+            // A guild member applies to the call: call NAME (a plain member, waiting, on the next free uid), pushed as at login.
+            Commands["call"] = args =>
+            {
+                if (!CallPlayers.Any(p => (string)p["name"] == args[0]))
+                {
+                    ulong uid = CallPlayers.Select(p => (ulong)p["uid"]).Append((ulong)Player["uid"]).Max() + 1;
+                    CallPlayers.Add(new JsonObject { ["uid"] = uid, ["name"] = args[0], ["lev"] = 30, ["gs"] = 5000, ["prof"] = 1, ["state"] = false, ["post"] = 4 });
+                }
+                foreach (Session s in sessions.ToArray()) SendGuildCall(s);
+            };
             handlers["pt_req_hero_killer_c505"] = (s, req) => SendHeroKiller(s);
             handlers["pt_req_hero_killer_reload_c506"] = (s, req) =>
             {

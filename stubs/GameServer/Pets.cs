@@ -26,6 +26,10 @@ namespace GameServer
             JsonObject pet = Pet((int)req["pet_type"]);
             JsonObject food = Row("PetGorwItemRefTable", "id", (int)req["food_id"]);
             if (pet == null || food == null || (int)pet["state"] == 0) return;
+            // Every stat at its maximum (PetThingsRefTable, the page's maxTip): no feed, the food stays.
+            JsonObject caps = Row("PetThingsRefTable", "id", (int)pet["config_id"]);
+            string[] maxes = { "maxvalOne", "maxvalTwo", "maxvalThree", "maxvalFour" };
+            if (caps != null && Enumerable.Range(0, 4).All(i => (int)pet["value" + (i + 1)] >= (int)caps[maxes[i]])) return;
             int itemId = (int)food["itemId"];
             if (!TakeItem(itemId, 1))
             {

@@ -75,12 +75,13 @@ namespace GameServer
             }
         }
 
-        /// <summary>A console command such as "hp 300"; returns false for an unknown one.</summary>
+        /// <summary>A console command such as "hp 300"; returns false for an unknown one. A mistyped one says so.</summary>
         public bool Command(string line)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0 || !Commands.TryGetValue(words[0], out Action<string[]> command)) return false;
-            lock (this) command(words.Skip(1).ToArray());
+            try { lock (this) command(words.Skip(1).ToArray()); }
+            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is OverflowException) { Console.WriteLine("bad arguments"); }
             return true;
         }
 

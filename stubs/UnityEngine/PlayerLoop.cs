@@ -56,17 +56,23 @@ namespace UnityEngine
         static bool LiveEnabled(MonoBehaviour mb) => !mb.destroyed && mb.m_Enabled && mb.go != null && mb.go.Live;
         static string PathOf(GameObject g) => g.tr.parentT == null ? g.name : PathOf(g.tr.parentT.go) + "/" + g.name;
 
+        // NAME#N (as Show marks them) is the Nth live object of that name or path.
         public static GameObject FindActive(string nameOrPath)
         {
             if (string.IsNullOrEmpty(nameOrPath)) return null;
+            int nth = 1, hash = nameOrPath.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(nameOrPath.Substring(hash + 1), out int n) && n >= 1) { nth = n; nameOrPath = nameOrPath.Substring(0, hash); }
             bool path = nameOrPath.Contains("/");
             foreach (var g in AllLive())
             {
-                if (g.name == nameOrPath) return g;
-                if (path) { var p = PathOf(g); if (p == nameOrPath || p.EndsWith("/" + nameOrPath)) return g; }
+                bool hit = g.name == nameOrPath;
+                if (!hit && path) { var p = PathOf(g); hit = p == nameOrPath || p.EndsWith("/" + nameOrPath); }
+                if (hit && --nth == 0) return g;
             }
             return null;
         }
+        // As NGUI's raycast: an object whose collider is disabled takes no click or press.
+        static bool TakesTouch(GameObject g) { var c = g.GetComponent<Collider>(); return c == null || c.enabled; }
 
         // ---- activation ----
         internal static void AwakeAndEnable(MonoBehaviour mb)
@@ -310,6 +316,7 @@ namespace UnityEngine
         public static bool Click(string nameOrPath)
         {
             var g = FindActive(nameOrPath);
+            if (g != null && !TakesTouch(g)) return false;
             if (g != null) { g.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver); return true; }
             if (nameOrPath != null && lastGui.Contains("GUI button: " + nameOrPath)) { GuiPass(nameOrPath); return true; }
             return false;
@@ -317,17 +324,19 @@ namespace UnityEngine
         public static bool Press(string nameOrPath, bool pressed)
         {
             var g = FindActive(nameOrPath);
-            if (g == null) return false;
+            if (g == null || (pressed && !TakesTouch(g))) return false; // a release still ends a press, as NGUI's does
             g.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
             return true;
         }
 
         public static void Show(TextWriter w)
         {
+            var seen = new Dictionary<string, int>();
             void Print(GameObject g, int depth)
             {
                 if (!g.active) return;
-                var line = new System.Text.StringBuilder(new string(' ', depth * 2)).Append(g.name);
+                int k = seen[g.name] = seen.TryGetValue(g.name, out int c0) ? c0 + 1 : 1;
+                var line = new System.Text.StringBuilder(new string(' ', depth * 2)).Append(g.name).Append(k > 1 ? "#" + k : "");
                 foreach (var c in g.components)
                     if (c is IShowable s)
                     {

@@ -69,7 +69,7 @@ public class FriendTests : GameTest
         Assert.Equal(new[]
         {
             "青衣:hasAdd praiseLab hasPraise",
-            "铁牛:hasAdd enemyObj",
+            "铁牛:enemyObj",                     // an enemy is not added
             "紫烟:hasAdd addLab praiseBtn",
             "白露:hasAdd praiseLab hasPraise",
             "墨竹:hasAdd praiseLab",             // a friend offline can't be praised
