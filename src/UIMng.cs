@@ -17,7 +17,8 @@ public class UIMng
 
     /// <summary>
     /// Opens the window (GUIType.NONE releases every mutually exclusive one); a mutually exclusive
-    /// window releases the others, so that they open fresh; with a SubGUIType the window switches to that sub window.
+    /// window releases the others, so that they open fresh; with a SubGUIType the window switches
+    /// to that sub window.
     /// </summary>
     public void SwitchToUI(GUIType type, SubGUIType subType, GUIType backType)
     {

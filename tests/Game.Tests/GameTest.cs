@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.Json.Nodes;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -22,7 +23,7 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>Boots against a server whose start state the setup may change first.</summary>
-    protected void Boot(Action<System.Text.Json.Nodes.JsonObject> setup = null)
+    protected void Boot(Action<JsonObject> setup = null)
     {
         server = new GameServer.Server();
         if (setup != null) setup(server.Player);
