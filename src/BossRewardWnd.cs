@@ -180,6 +180,10 @@ public class BossRewardWnd : GUIBase
 				
 			}	
 		}
+		foreach (KeyValuePair<int, ItemUI> item in settlementItems)
+		{
+			if (item.Key >= settlement.Count) item.Value.gameObject.SetActive(false);
+		}
 		
 		if (itemGrid != null)
 		{   

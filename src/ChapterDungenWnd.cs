@@ -209,8 +209,8 @@ public class ChapterDungenWnd : GUIBase
 		for (int index = 0; index < rewardRefList.Count; index++)
 		{
 			GameObject go = null;
-			// Grows the pool by cloning the template; pooled items past the new count are not
-			// hidden, so a shorter list leaves stale items visible.
+			// Grows the pool by cloning the template; pooled items past the new count are hidden
+			// below.
 			if (rewardItemList.Count <= index)
 			{
 				go = Object.Instantiate(rewardGo) as GameObject;
@@ -233,6 +233,10 @@ public class ChapterDungenWnd : GUIBase
 			}
 			
 			go.SetActive(true);
+		}
+		for (int index = rewardRefList.Count; index < rewardItemList.Count; index++)
+		{
+			rewardItemList[index].SetActive(false);
 		}
 		
 		if (rewardGird != null)

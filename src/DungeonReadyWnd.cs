@@ -145,8 +145,7 @@ public class DungeonReadyWnd : GUIBase
 			Debug.LogError("副本组表中找不到id为：" + GameCenter.dungeonMng.MatchSuccGroupID + " 的配置");
 		}
 		FDictionary dGMatchPlayerDic = GameCenter.dungeonMng.DGMatchPlayerDic;
-		// Rows are keyed by player name. Rows for players no longer in the dictionary are neither
-		// hidden nor removed.
+		// Rows are keyed by player name. Rows for players no longer in the dictionary are hidden.
 		foreach (DungeonInfo value in dGMatchPlayerDic.Values)
 		{
 			if (!allItems.ContainsKey(value.MatchSuccPlayerName))
@@ -160,11 +159,20 @@ public class DungeonReadyWnd : GUIBase
 				allItems[value.MatchSuccPlayerName].gameObject.SetActive(true);
 			}
 		}
-		// Hides the ready button once the local player's name is in the ready list, which keeps
-		// state correct when the window refreshes after readying.
+		foreach (KeyValuePair<string, DGMatchPlayerUI> item in allItems)
+		{
+			if (!dGMatchPlayerDic.ContainsKey(item.Key)) item.Value.gameObject.SetActive(false);
+		}
+		// Hides the ready button once the local player's name is in the ready list, and shows it
+		// otherwise, which keeps state correct when the window refreshes after readying or for a
+		// later match.
 		if (GameCenter.dungeonMng.MatchReadySuccList.Count != 0 && GameCenter.dungeonMng.MatchReadySuccList.Contains(GameCenter.mainPlayerMng.MainPlayerInfo.Name) && readyBtn != null)
 		{
 			readyBtn.SetActive(false);
+		}
+		else if (readyBtn != null)
+		{
+			readyBtn.SetActive(true);
 		}
 	}
 }

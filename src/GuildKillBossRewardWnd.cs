@@ -99,7 +99,7 @@ public class GuildKillBossRewardWnd : GUIBase {
         List<WildBossInfo> tempWBList = GameCenter.wildBossMng.bossWinSettlementList;
 
         // Rows are keyed by list index and reused; rows whose index is beyond a shorter new list
-        // are neither hidden nor cleared.
+        // are hidden.
         for (int index = 0; index < tempWBList.Count; index++)
         {
             EquipmentInfo itemInfo = new EquipmentInfo(tempWBList[index].BossItemID, tempWBList[index].BossItemNum, EquipmentBelongTo.PREVIEW);
@@ -114,6 +114,10 @@ public class GuildKillBossRewardWnd : GUIBase {
                 settlementItems[index].FillInfo(itemInfo);
                 settlementItems[index].gameObject.SetActive(true);
             }
+        }
+        foreach (KeyValuePair<int, ItemUI> item in settlementItems)
+        {
+            if (item.Key >= tempWBList.Count) item.Value.gameObject.SetActive(false);
         }
 
         if (itemGrid != null)

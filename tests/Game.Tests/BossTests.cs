@@ -130,6 +130,11 @@ public class BossTests : GameTest
         Frames(25, 0.05f);
         Assert.True(Shown("WILDBOSSWIN/winFinish"));
 
+        // A later result with less loot while the window is open: the extra rows are hidden.
+        server.Command("bosswin 20003 1 900");
+        RunUntil(() => Text("WILDBOSSWIN/bossName") == "[b]雪域妖狐");
+        Assert.Equal(new[] { "[ff00ff]首领精魄" }, Names("WILDBOSSWIN/itemGrid", "itemName"));
+
         Assert.True(PlayerLoop.Click("qiutBtn"));
         Frames();
         Assert.False(Shown("WILDBOSSWIN"));
@@ -154,6 +159,9 @@ public class BossTests : GameTest
         Assert.False(Shown("GUILDKILLBOSSWIN/winFinish"));
         Frames(15, 0.05f);
         Assert.True(Shown("GUILDKILLBOSSWIN/winFinish"));
+        server.Command("guildbosswin 20003");
+        RunUntil(() => Text("GUILDKILLBOSSWIN/bossName") == "[b]雪域妖狐");
+        Assert.Equal(new[] { "2" }, Names("GUILDKILLBOSSWIN/itemGrid", "itemCount"));
 
         Assert.True(PlayerLoop.Click("sureBtn"));
         Frames();

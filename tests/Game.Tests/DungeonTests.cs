@@ -66,10 +66,13 @@ public class DungeonTests : GameTest
     {
         OpenChapters(p =>
         {
-            p["dungeon"]["rewards"] = new JsonArray(101, 102, 103);
+            p["dungeon"]["rewards"] = new JsonArray(101, 102);
             p["dungeon"]["times"] = 12;
-            p["bag_size"] = 1;
         });
+        server.Player["bag_size"] = 1;
+        Rewards()[2].getRewadBtn.SendMessage("OnClick");
+        // The second list is one shorter: the pooled row past it is hidden.
+        RunUntil(() => Rewards().Length == 2);
         DungenRewardItem[] rewards = Rewards();
         Assert.True(rewards[0].canGetEffect.activeSelf);
         Assert.Equal("通关副本 12/20次", rewards[1].num.text);
@@ -102,6 +105,12 @@ public class DungeonTests : GameTest
 
         ClickAndWait("readyBtn", () => rows[0].readyYES.gameObject.activeSelf);
         Assert.False(Shown("readyBtn") || rows[1].readyYES.gameObject.activeSelf);
+
+        // A later match, one mate gone, while the window is open: ready again, the gone mate's row hidden.
+        ((JsonArray)server.Player["dungeon"]["mates"]).RemoveAt(0);
+        server.Command("match 2");
+        RunUntil(() => Shown("readyBtn"));
+        Assert.Equal(new[] { "[b]逍遥子", "[b]任盈盈" }, System.Array.ConvertAll(Rows(), r => r.playerName.text));
         ClickAndWait("quitBtn", () => !Shown("DUNGEONREADY"));
     }
 
