@@ -243,9 +243,10 @@ public class DungeonMallWnd : GUIBase
 		{
 			uiFather.Reposition();
 		}
-		// With no prior selection the first row is clicked. Otherwise the previously chosen index
-		// is clicked again so the detail panel keeps its item after a refresh.
-		if (storeInfo == null)
+		// With no prior selection, or one past the rows now listed, the first row is clicked.
+		// Otherwise the previously chosen index is clicked again so the detail panel keeps its
+		// item after a refresh.
+		if (storeInfo == null || whichOne >= index)
 		{
 			if (allItems.Count != 0)
 			{
@@ -421,8 +422,10 @@ public class DungeonMallWnd : GUIBase
 				return;
 			}
 			// The integer division happens before the cast, so this is zero whenever the balance
-			// is below one unit price. A zero unit price would throw here.
-			if (Mathf.FloorToInt((float)(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum)
+			// is below one unit price. A zero unit price would throw here. The total for buyNum
+			// must be affordable too.
+			if (Mathf.FloorToInt((float)(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum ||
+				storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
 			{
 				GameCenter.messageMng.AddClientMsg(12, new string[1] { equipmentInfo.ItemName });
 				return;
@@ -460,9 +463,9 @@ public class DungeonMallWnd : GUIBase
 				int num = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
 				EquipmentInfo equipmentInfo2 = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
 				int num2 = Mathf.CeilToInt((float)buyNum / (float)equipmentInfo2.StackMaxCount);
-				// Blocks the purchase only when the bag reports full and the needed stacks exceed
-				// the free slots.
-				if (GameCenter.inventoryMng.IsBagFull && num2 > num)
+				// Blocks the purchase when the bag reports full or the needed stacks exceed the
+				// free slots.
+				if (GameCenter.inventoryMng.IsBagFull || num2 > num)
 				{
 					GameCenter.messageMng.AddClientMsg(18);
 				}

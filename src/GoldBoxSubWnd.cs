@@ -74,6 +74,11 @@ public class GoldBoxSubWnd : GUIBase
     //刷新诸神宝箱和神兵宝箱
 	private void RefreshReward()
 	{
+        // The items of an earlier opening go first.
+        foreach (ItemUI old in GetComponentsInChildren<ItemUI>(true))
+        {
+            UnityEngine.Object.Destroy(old.gameObject);
+        }
         for (int i =0; i< goldBoxinfo.desList.Count;i++)
         {
             EquipmentInfo info = new EquipmentInfo(goldBoxinfo.desList[i], EquipmentBelongTo.PREVIEW);

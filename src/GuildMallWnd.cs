@@ -243,9 +243,10 @@ public class GuildMallWnd : GUIBase
         {
             uiFather.Reposition();
         }
-        // The first refresh selects row 0 by simulating its click; later refreshes reselect the
-        // row chosen before, keeping the detail pane in step with new data.
-        if (storeInfo == null)
+        // The first refresh selects row 0 by simulating its click, as does one that lists fewer
+        // rows than the one chosen; later refreshes reselect the row chosen before, keeping the
+        // detail pane in step with new data.
+        if (storeInfo == null || whichOne >= index)
         {
             if (allItems.Count != 0)
             {
@@ -469,8 +470,9 @@ public class GuildMallWnd : GUIBase
                 return;
             }
 
-            // Affordability is checked for one unit only, not for the full buyNum.
-            if (Mathf.FloorToInt(resourceNum /(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0)
+            // Affordability is checked for one unit and for the full buyNum.
+            if (Mathf.FloorToInt(resourceNum /(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 ||
+                storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
             {
                 GameCenter.messageMng.AddClientMsg(12, new string[1] { costItemInfo.ItemName });
 
@@ -512,9 +514,9 @@ public class GuildMallWnd : GUIBase
                 int _bagNum = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
                 EquipmentInfo itemInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Slots needed round up by stack size, e.g. 25 items stacking 10 need 3 slots; the
-                // check stops the buy only when the bag is reported full.
+                // check stops the buy when the bag is reported full or they exceed the free ones.
                 int _num = Mathf.CeilToInt((float)buyNum / (float)itemInfo.StackMaxCount);
-                if (GameCenter.inventoryMng.IsBagFull && _num > _bagNum)
+                if (GameCenter.inventoryMng.IsBagFull || _num > _bagNum)
                 {
                     GameCenter.messageMng.AddClientMsg(18);
                     return;

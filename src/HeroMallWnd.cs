@@ -193,9 +193,10 @@ public class HeroMallWnd : GUIBase
             uiFather.Reposition();
         }
 
-        // With no selection the first cell is clicked; otherwise the previously selected index is
-        // clicked again so the detail panel shows fresh data.
-        if (storeInfo == null)
+        // With no selection, or one past the cells now listed, the first cell is clicked;
+        // otherwise the previously selected index is clicked again so the detail panel shows
+        // fresh data.
+        if (storeInfo == null || whichOne >= whichLine)
         {
             if (allItems.Count != 0)
                 allItems[0].SendMessage("OnClick", allItems[0]);
@@ -372,8 +373,10 @@ public class HeroMallWnd : GUIBase
                 GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.SellOut);
                 return;
             }
-            // Fails when the player cannot afford even one, or when buyNum exceeds maxNum.
-            if (Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 || buyNum > maxNum)
+            // Fails when the player cannot afford even one or the whole buyNum, or when buyNum
+            // exceeds maxNum.
+            if (Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 || buyNum > maxNum ||
+                storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
             {
                 GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { quality.ItemName });
                 return;
@@ -413,9 +416,9 @@ public class HeroMallWnd : GUIBase
                 int currentEmptyCount = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
                 EquipmentInfo tempInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Slots needed = buyNum / stack size, rounded up; e.g. 25 at stack 10 needs 3.
-                // This only blocks when the bag already reports full.
+                // This blocks when the bag already reports full or they exceed the free slots.
                 int emptyNeedCount = Mathf.CeilToInt((float)buyNum / (float)tempInfo.StackMaxCount);
-                if (GameCenter.inventoryMng.IsBagFull && emptyNeedCount > currentEmptyCount)
+                if (GameCenter.inventoryMng.IsBagFull || emptyNeedCount > currentEmptyCount)
                 {
                     GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
                     return;

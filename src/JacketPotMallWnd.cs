@@ -242,9 +242,9 @@ public class JacketPotMallWnd : GUIBase
         {
             uiFather.Reposition();
         }
-        // With no selection the first row is clicked; otherwise the row at the previous index is
-        // reselected after the list changes.
-        if (storeInfo == null)
+        // With no selection, or one past the rows now listed, the first row is clicked; otherwise
+        // the row at the previous index is reselected after the list changes.
+        if (storeInfo == null || whichOne >= count)
         {
             if (allItems.Count != 0)
                 allItems[0].SendMessage("OnClick", allItems[0]);
@@ -429,9 +429,10 @@ public class JacketPotMallWnd : GUIBase
                 }));
                 return;
             }
-            // Too little currency for one unit, or an amount above the maximum, stops the buy;
-            // cost types 2 and 5 offer a jump to the recharge window.
-            if (UnityEngine.Mathf.FloorToInt(resourceNum / ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum)
+            // Too little currency for one unit or for the whole amount, or an amount above the
+            // maximum, stops the buy; cost types 2 and 5 offer a jump to the recharge window.
+            if (UnityEngine.Mathf.FloorToInt(resourceNum / ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum ||
+                storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
             {
                 if (storeRef.costType == 2 || storeRef.costType == 5)
                 {
@@ -477,9 +478,9 @@ public class JacketPotMallWnd : GUIBase
                 int emptyCount = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
                 EquipmentInfo equipInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Bag slots needed are the amount over the stack size rounded up, e.g. 25 at stack
-                // 10 needs 3; this blocks only when the bag is already full.
+                // 10 needs 3; this blocks when the bag is already full or they exceed the free ones.
                 int needNum = UnityEngine.Mathf.CeilToInt((float)buyNum / equipInfo.StackMaxCount);
-                if (GameCenter.inventoryMng.IsBagFull && needNum > emptyCount)
+                if (GameCenter.inventoryMng.IsBagFull || needNum > emptyCount)
                 {
                     GameCenter.messageMng.AddClientMsg(18);
                     return;

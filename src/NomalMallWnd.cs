@@ -118,11 +118,12 @@ public class NomalMallWnd : SubWnd
     protected override void OnOpen()
     {
         base.OnOpen();
-        if (honor != null)
+        // The honor and emblem icons are made once; the tabs open this page again.
+        if (honor != null && honor.GetComponentInChildren<ItemUI>() == null)
         {
             ShowHonor();
         }
-        if (emblem != null)
+        if (emblem != null && emblem.GetComponentInChildren<ItemUI>() == null)
         {
             ShowEmblem();
         }
@@ -284,13 +285,13 @@ public class NomalMallWnd : SubWnd
         }
 
 
-        if (storeInfo == null)
+        if (storeInfo == null || whichOne >= index)
             {
                 //默认打开时刷新第一个item
                 if (allItems.Count != 0)
                 {
-                    // With no current selection, the first row is clicked so the detail panel is
-                    // filled.
+                    // With no current selection, or one past the rows now listed, the first row is
+                    // clicked so the detail panel is filled.
                     allItems[0].SendMessage("OnClick", allItems[0]);
                 }
             
@@ -561,9 +562,9 @@ public class NomalMallWnd : SubWnd
                 // Slots needed are rounded up, e.g. 25 of an item that stacks to 10 takes 3 slots.
                 int tmpBagCount = Mathf.CeilToInt((float)buyNum/ (float)tmpInfo.StackMaxCount);
 
-                // The bag warning appears only when the bag counts as full and the needed slots
-                // exceed the free ones.
-                if (GameCenter.inventoryMng.IsBagFull&& tmpBagCount>tmpBagLeft)
+                // The bag warning appears when the bag counts as full or the needed slots exceed
+                // the free ones.
+                if (GameCenter.inventoryMng.IsBagFull|| tmpBagCount>tmpBagLeft)
                 {
                     GameCenter.messageMng.AddClientMsg(18);
                     return;
@@ -660,17 +661,16 @@ public class NomalMallWnd : SubWnd
     //军衔和emblem相关的;
     private void RefreshHonor(ActorBaseTag _tag, int _value, bool _state)
     {
-        // Only honor and emblem changes are handled, and the new value is written to both labels
-        // whichever one changed.
+        // Only honor and emblem changes are handled, each written to its own label.
         if (_tag != ActorBaseTag.Hornor && _tag != ActorBaseTag.Emblem)
         {
             return;
         }
-        if (this.honorLabel != null)
+        if (this.honorLabel != null && _tag == ActorBaseTag.Hornor)
         {
             honorLabel.text = "[b]" + _value;
         }
-        if (this.jackpotLabel != null)
+        if (this.jackpotLabel != null && _tag == ActorBaseTag.Emblem)
         {
             jackpotLabel.text = "[b]" + _value;
         }

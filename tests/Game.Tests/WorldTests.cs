@@ -117,6 +117,11 @@ public class WorldTests : GameTest
         Assert.Equal("90000", Text("requestTenCoin"));
         Assert.Equal("[ff9600]神兵碎片", Text("seniorItemGrid/ItemUI/itemName"));
         Assert.Equal(3, PlayerLoop.FindActive("itemGrid").GetComponentsInChildren<ItemUI>().Length);
+        GUIBase wnd = GameCenter.uIMng.GetGUI(GUIType.GOLDBOX);
+        wnd.CloseUI();
+        wnd.OpenUI();
+        Frames();
+        Assert.Equal(3, PlayerLoop.FindActive("itemGrid").GetComponentsInChildren<ItemUI>().Length);
         int stacks = GameCenter.inventoryMng.BackpackList.Count;
         ClickAndWait("requestOneBtn", () => GameCenter.inventoryMng.BackpackList.Count == stacks + 1);
         Assert.Equal(40000, GameCenter.mainPlayerMng.MainPlayerInfo.GoldCount);
