@@ -53,6 +53,7 @@ public class MemoryTest : MonoBehaviour
         if (pack.Progress >= 1)
         {
             System.IO.File.Delete(zipName);
+            w.Dispose();
             w = null;
             pack = null;
             hasDepress = true;
@@ -141,8 +142,8 @@ public class MemoryTest : MonoBehaviour
             yield return new WaitForFixedUpdate();
         }
 
-        // canAsyncBind is set only after LoadingScene has finished the level load and released its
-        // bundle.
+        // canAsyncBind is set after LoadingScene has finished the level load and released its
+        // bundle, or when the scene file is missing or its bundle fails to load.
         while (!canAsyncBind)
         {
             yield return new WaitForFixedUpdate();
@@ -207,7 +208,7 @@ public class MemoryTest : MonoBehaviour
         texturePendings--;
 
         Texture tex = null;
-        Object[] list = www.assetBundle.LoadAllAssets();
+        Object[] list = www.assetBundle != null ? www.assetBundle.LoadAllAssets() : null;
         if (list != null)
         {
             foreach (Object o in list)
@@ -233,7 +234,10 @@ public class MemoryTest : MonoBehaviour
         }
 
         // Unload(true) also frees whatever else was loaded from this bundle.
-        www.assetBundle.Unload(true);
+        if (www.assetBundle != null)
+        {
+            www.assetBundle.Unload(true);
+        }
         www.Dispose();
         www = null;
         tex = null;
@@ -264,6 +268,7 @@ public class MemoryTest : MonoBehaviour
 
         if (!PlatformPathMng.isFileExist(scenePath))
         {
+            canAsyncBind = true;
             yield break;
         }
 
@@ -290,6 +295,8 @@ public class MemoryTest : MonoBehaviour
         else
         {
             Debug.LogError("预制 " + _sceneName + " 资源为空!");
+            www.Dispose();
+            canAsyncBind = true;
         }
 
         www = null;
@@ -317,6 +324,7 @@ public class MemoryTest : MonoBehaviour
         {
             // Unload(false) frees the bundle but keeps the objects of the level just loaded.
             prefabAssetBundleRefDic[_name].assetBundle.Unload(false);
+            prefabAssetBundleRefDic[_name].Dispose();
             prefabAssetBundleRefDic[_name] = null;
             prefabAssetBundleRefDic.Remove(_name);
         }

@@ -86,6 +86,10 @@ public class MoveSandWnd : GUIBase
 	
     private void SureTask(GameObject _obj)
 	{
+		// With no config row for the NPC there is no quest to accept.
+		if(curMoveSandInfo == null){
+			return;
+		}
 		// The quest is accepted only while used attempts are below the allowed total. Otherwise
 		// client message 271 is shown and the window stays open.
 		if(curMoveSandInfo.HasTimes < curMoveSandInfo.Times){

@@ -27,9 +27,6 @@ public class ObtainObject : MonoBehaviour
 
     protected void TurnToGUI(GameObject obj)
     {
-        ToolTipMng.CloseAllTooltip();
-        GameCenter.uIMng.SwitchToUI(GUIType.NONE, GUIType.NONE);
-
         Debug.Log(sourceInfo.guiType + ":" + sourceInfo.subWndType);
         // These set up the target system's state before SwitchToUI below opens it, so they must
         // stay ahead of that call.
@@ -47,8 +44,8 @@ public class ObtainObject : MonoBehaviour
             GameCenter.dungeonMng.C2S_HaveGetRewardList();
         }
 
-        // In these four scene types the screen is not opened and OnClick is not raised, so the
-        // owning box stays open; message 481 is shown instead.
+        // In these four scene types the open windows are not closed, the screen is not opened and
+        // OnClick is not raised, so the owning box stays open; message 481 is shown instead.
         if(GameCenter.curGameStage.SceneType == SceneType.ARENA ||
                 GameCenter.curGameStage.SceneType == SceneType.BATTLEFIELD ||
                 GameCenter.curGameStage.SceneType == SceneType.COUNTRYWARFIELD ||
@@ -58,6 +55,8 @@ public class ObtainObject : MonoBehaviour
         }
         else
         {
+            ToolTipMng.CloseAllTooltip();
+            GameCenter.uIMng.SwitchToUI(GUIType.NONE, GUIType.NONE);
             GameCenter.uIMng.SwitchToUI(sourceInfo.guiType, GUIType.NONE);
             if (OnClick != null)
                 OnClick(obj);

@@ -111,7 +111,7 @@ public class PetGrowWnd : SubWnd {
     {
         if (_state)
         {
-            if (longPresses[0] != null)
+            if (longPresses[0] != null && num.Count > 0)
             {
                 longPresses[0].OnPressEvent = () =>
                 {
@@ -129,7 +129,7 @@ public class PetGrowWnd : SubWnd {
     {
         if (_state)
         {
-            if (longPresses[1] != null)
+            if (longPresses[1] != null && num.Count > 1)
             {
                 longPresses[1].OnPressEvent = () =>
                 {
@@ -147,7 +147,7 @@ public class PetGrowWnd : SubWnd {
     {
         if (_state)
         {
-            if (longPresses[2] != null)
+            if (longPresses[2] != null && num.Count > 2)
             {
                 longPresses[2].OnPressEvent = () =>
                 {

@@ -53,14 +53,14 @@ public class PetInfo : ActorInfo
     }
 
     /// <summary>
-    /// Puts each model piece from the config into DefaultDictionary by slot. The equips list passed
-    /// on stays empty.
+    /// Puts each model piece from the config, if it has a row, into DefaultDictionary by slot. The
+    /// equips list passed on stays empty.
     /// </summary>
     protected override void ProcessServerData(ActorData _data)
     {
         List<EquipmentInfo> equips = new List<EquipmentInfo>();
 
-        for (int i = 0; i < PetRefData.petModelList.Count; i++)
+        for (int i = 0; PetRefData != null && i < PetRefData.petModelList.Count; i++)
         {
             EquipmentInfo equipment = new EquipmentInfo(PetRefData.petModelList[i], EquipmentBelongTo.PREVIEW) { };
             DefaultDictionary[equipment.Slot] = equipment;

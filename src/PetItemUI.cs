@@ -41,11 +41,8 @@ public class PetItemUI : MonoBehaviour {
         }
         else
         {
-            // A locked pet offers unlocking only while the player holds its item. This is never
-            // hidden again in this branch, so a reused entry keeps an earlier true state.
-            if (GameCenter.inventoryMng.GetNumberByType(info.ItemID) != 0) {
-                canGetThisPet.gameObject.SetActive(true);
-            }
+            // A locked pet offers unlocking only while the player holds its item.
+            canGetThisPet.gameObject.SetActive(GameCenter.inventoryMng.GetNumberByType(info.ItemID) != 0);
             
             active.IsGray = UISpriteEx.ColorGray.Gray;
             iconSpr.IsGray = UISpriteEx.ColorGray.Gray;

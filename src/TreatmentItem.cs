@@ -69,6 +69,12 @@ public class TreatmentItem : MonoBehaviour
         GameCenter.skillMng.OnMilitarySkillEvent += ReplaceIcon;
     }
 
+    void OnDestroy()
+    {
+        GameCenter.inventoryMng.OnEquipUpdate -= ReplaceIcon;
+        GameCenter.skillMng.OnMilitarySkillEvent -= ReplaceIcon;
+    }
+
     void Update()
     {
         if (isdown && this.CoolingMask != null && this.TimeLable != null)
@@ -127,12 +133,12 @@ public class TreatmentItem : MonoBehaviour
             {
                 this.SkillIcon.spriteName = equipDic[EquipSlot.badge].IconName;
             }
-            else
+            else if (this.SkillIcon != null)
             {
                 this.SkillIcon.spriteName = iconName;
             }
         }
-        else
+        else if (skillInfo != null && this.SkillIcon != null)
         {
             //更换军魂Icon
             this.SkillIcon.spriteName = skillInfo.SkillIcon;

@@ -114,6 +114,11 @@ public class MiscTests : GameTest
 
         item.FillInfo(new SkillInfo(1, 101), new AbilityInstance(false, 0f));
         Assert.Equal("icon_badge_brave", item.SkillIcon.spriteName);
+
+        // A destroyed button leaves the managers' events.
+        Object.Destroy(item.gameObject);
+        Frames();
+        Assert.Null(typeof(InventoryMng).GetField("OnEquipUpdate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GameCenter.inventoryMng));
     }
 
     [Fact]
@@ -162,6 +167,10 @@ public class MiscTests : GameTest
             RunUntil(() => PlayerLoop.Click("传 送"));
             RunUntil(() => SceneManager.GetActiveScene().name == "s_f_01_01");
             Assert.DoesNotContain(log, l => l.Contains("null") || l.Contains("为空"));
+            // A scene file that is missing: the button comes back all the same.
+            File.Delete(Path.Combine(dir, "Standalone", "Scene", "s_c_001.object"));
+            RunUntil(() => PlayerLoop.Click("传 送"));
+            RunUntil(() => PlayerLoop.Click("传 送"));
         }
         finally
         {

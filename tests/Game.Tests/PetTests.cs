@@ -171,5 +171,6 @@ public class PetTests : GameTest
         Assert.Equal(15f, none.PickUpDistance);
         Assert.Equal(1f, none.AnimationMoveSpeedBase);
         Assert.Equal(Vector3.zero, none.PreviewPosition);
+        Assert.Equal(string.Empty, new PetInfo(new PetMngData { prof = 99 }).Name);
     }
 }
