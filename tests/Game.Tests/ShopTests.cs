@@ -16,9 +16,13 @@ public class ShopTests : GameTest
         return PlayerLoop.RootObjects.Count(g => g != null && g.GetComponent<MessageBox>() != null && g.GetComponent<MessageBox>().msgLabel.text == text);
     }
 
-    /// <summary>Sends a request the server refuses, then waits for a list asked after it.</summary>
+    /// <summary>
+    /// Once the client's own tips are gone, sends a request the server refuses, then waits for a
+    /// list asked after it.
+    /// </summary>
     void Refused(int mall, int cell)
     {
+        RunUntil(() => !PlayerLoop.RootObjects.Any(g => g != null && g.GetComponent<MessageBox>() != null));
         int lists = 0;
         GameCenter.mallMng.OnRefreshMallEvent += m => lists++;
         GameCenter.mallMng.C2S_BuyItem(mall, cell, 1);
@@ -169,9 +173,9 @@ public class ShopTests : GameTest
 
         // The server refuses the same purchases and changes nothing.
         Refused(1, 4);
-        Assert.Equal(2, Said("VIP3级才能购买"));
+        Assert.Equal(1, Said("VIP3级才能购买"));
         Refused(1, 6);
-        Assert.Equal(2, Said("该商品已售罄"));
+        Assert.Equal(1, Said("该商品已售罄"));
         Assert.Equal(300, State("diamond"));
         Assert.Equal(50000, State("gold"));
         Assert.Equal(3u, GameCenter.mallMng.GetMallDicByMallId(1).mallCellDic[5].buy_num);
@@ -189,7 +193,7 @@ public class ShopTests : GameTest
         Assert.Equal(1, Said("背包已满，请先整理背包"));
         Assert.False(Shown("okBtn"));
         Refused(1, 1);
-        Assert.Equal(2, Said("背包已满，请先整理背包"));
+        Assert.Equal(1, Said("背包已满，请先整理背包"));
         Assert.Equal(220, State("diamond"));
     }
 
