@@ -135,6 +135,8 @@ public class BossRewardWnd : GUIBase
 
 	public void Refresh()
 	{
+		// A later result while the window is open shows its own rank or the "no rank" marker.
+		Determine();
 		MonsterRef monsterRef = ConfigMng.Instance.GetMonsterRef(GameCenter.wildBossMng.BossID);
 		if (monsterRef != null)
 		{

@@ -130,10 +130,11 @@ public class BossTests : GameTest
         Frames(25, 0.05f);
         Assert.True(Shown("WILDBOSSWIN/winFinish"));
 
-        // A later result with less loot while the window is open: the extra rows are hidden.
-        server.Command("bosswin 20003 1 900");
+        // A later result, unranked and with less loot, while the window is open.
+        server.Command("bosswin 20003 0 900");
         RunUntil(() => Text("WILDBOSSWIN/bossName") == "[b]雪域妖狐");
         Assert.Equal(new[] { "[ff00ff]首领精魄" }, Names("WILDBOSSWIN/itemGrid", "itemName"));
+        Assert.True(Shown("WILDBOSSWIN/noRank") && !Shown("WILDBOSSWIN/rank"));
 
         Assert.True(PlayerLoop.Click("qiutBtn"));
         Frames();
