@@ -132,10 +132,10 @@ public class DungeonMallWnd : GUIBase
 
 	private void ShowCoin()
 	{
-		ItemUI itemUI = ItemUI.CreatNew(coin.transform, Vector3.zero, Vector3.one, true);
+		ItemUI coinItem = ItemUI.CreatNew(coin.transform, Vector3.zero, Vector3.one, true);
 		EquipmentInfo info = new EquipmentInfo(5980, EquipmentBelongTo.PREVIEW);
-		itemUI.FillInfoUI(info, true);
-		itemUI.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
+		coinItem.FillInfoUI(info, true);
+		coinItem.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
 	}
 
 	protected override void OnOpen()
@@ -147,7 +147,7 @@ public class DungeonMallWnd : GUIBase
 		}
 		// Asks the server for this mall's contents. The list is built in RefreshMallList when the
 		// refresh event arrives.
-		GameCenter.mallMng.C2S_AskRefresh(2007, (int)curWndType);
+		GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallRefreshList, (int)curWndType);
 	}
 
 	protected override void OnClose()
@@ -177,7 +177,7 @@ public class DungeonMallWnd : GUIBase
 		{
 			return;
 		}
-		MallMngData mallDicByMallId = GameCenter.mallMng.GetMallDicByMallId((int)curWndType);
+		MallMngData mallData = GameCenter.mallMng.GetMallDicByMallId((int)curWndType);
 		StoreRef mallRef = ConfigMng.Instance.GetMallRef((int)curWndType);
 		curMallRef = mallRef;
 		moneyNum.text = GameCenter.inventoryMng.GetNumberByType(curMallRef.mianRes).ToString();
@@ -190,13 +190,13 @@ public class DungeonMallWnd : GUIBase
 		else
 		{
 			stopSellLab.SetActive(true);
-			TextReplaceConfigRef textReplaceConfigRef = ConfigMng.Instance.GetTextReplaceConfigRef(8);
+			TextReplaceConfigRef textReplaceConfigRef = ConfigMng.Instance.GetTextReplaceConfigRef((int)UIInfoMessage.StopSellTimes);
 			if (textReplaceConfigRef != null)
 			{
 				stopLeftTime.text = "[b][03f303]" + textReplaceConfigRef.textReplace.Replace("#0#", mallRef.offTimeList[0].ToString()).Replace("#1#", mallRef.offTimeList[1].ToString()).Replace("#2#", mallRef.offTimeList[2].ToString()).Replace("#3#", mallRef.offTimeList[3].ToString());
 			}
 		}
-		if (mallDicByMallId.autoFreshTimes == 0)
+		if (mallData.autoFreshTimes == 0)
 		{
 			if (refreshObj != null)
 			{
@@ -211,7 +211,7 @@ public class DungeonMallWnd : GUIBase
 			}
 			if (nextRefreshTime != null)
 			{
-				nextRefreshTime.text = "[b]" + GameCenter.mallMng.ToDateTime(mallDicByMallId.autoFreshTimes);
+				nextRefreshTime.text = "[b]" + GameCenter.mallMng.ToDateTime(mallData.autoFreshTimes);
 			}
 		}
 		// Hides every existing row first, so rows beyond the new cell count stay hidden. Rows are
@@ -224,17 +224,17 @@ public class DungeonMallWnd : GUIBase
 			}
 		}
 		int index = 0;
-		for (int j = 0; j < mallDicByMallId.mallCellDic.Count; j++)
+		for (int j = 0; j < mallData.mallCellDic.Count; j++)
 		{
 			if (!allItems.ContainsKey(j))
 			{
-				NormalMallItem normalMallItem = NormalMallItem.CreateNew(mallDicByMallId.mallCellDic[j], uiFather.transform);
-				normalMallItem.SetData(mallDicByMallId.mallCellDic[j], mallRef.discountLimit, index, SetBuy);
+				NormalMallItem normalMallItem = NormalMallItem.CreateNew(mallData.mallCellDic[j], uiFather.transform);
+				normalMallItem.SetData(mallData.mallCellDic[j], mallRef.discountLimit, index, SetBuy);
 				allItems.Add(j, normalMallItem);
 			}
 			else
 			{
-				allItems[j].SetData(mallDicByMallId.mallCellDic[j], mallRef.discountLimit, index, SetBuy);
+				allItems[j].SetData(mallData.mallCellDic[j], mallRef.discountLimit, index, SetBuy);
 			}
 			allItems[j].gameObject.SetActive(true);
 			index++;
@@ -275,10 +275,10 @@ public class DungeonMallWnd : GUIBase
 		{
 			storeRef = ConfigMng.Instance.GetStoreCellRef((int)info.config_id);
 			EquipmentInfo equipmentInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
-			EquipmentInfo equipmentInfo2 = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+			EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
 			nameLab.text = "[b]" + equipmentInfo.ItemStrColor + equipmentInfo.ItemName;
-			string text = equipmentInfo.Description.Replace("\\n", "\r\n");
-			itemDesLab.text = "[b]" + text;
+			string des = equipmentInfo.Description.Replace("\\n", "\r\n");
+			itemDesLab.text = "[b]" + des;
 			if (qualityLab != null)
 			{
 				if (equipmentInfo.Family == EquipmentFamily.ARMOR || equipmentInfo.Family == EquipmentFamily.NULL)
@@ -301,15 +301,15 @@ public class DungeonMallWnd : GUIBase
 					qualityLab.text = "[b]" + equipmentInfo.QualityName + equipmentInfo.FamilyName;
 				}
 			}
-			buyTypeSpr.spriteName = equipmentInfo2.IconName;
-			int num = storeRef.costNum;
+			buyTypeSpr.spriteName = costItem.IconName;
+			int oriPrice = storeRef.costNum;
 			// Integer price with discounts in hundredths. For example, a cost of 200 at rate 90
 			// with limit 80 gives 200*90*80/10000 = 144. Intermediate products can overflow int if
 			// all three values are large.
-			int num2 = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
+			int discountPrice = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
 			// The struck-through original price is shown only when the discount actually changes
 			// the price.
-			if (num == num2)
+			if (oriPrice == discountPrice)
 			{
 				oricostIcon.gameObject.SetActive(false);
 			}
@@ -317,26 +317,25 @@ public class DungeonMallWnd : GUIBase
 			{
 				if (oriPriceLab != null)
 				{
-					oriPriceLab.text = "[b]" + num;
+					oriPriceLab.text = "[b]" + oriPrice;
 				}
 				if (oricostIcon != null)
 				{
 					oricostIcon.gameObject.SetActive(true);
-					oricostIcon.spriteName = equipmentInfo2.IconName;
+					oricostIcon.spriteName = costItem.IconName;
 				}
 			}
 			if (discountLab != null)
 			{
-				discountLab.text = "[b]" + num2;
+				discountLab.text = "[b]" + discountPrice;
 			}
 			if (discountIcon != null)
 			{
-				discountIcon.spriteName = equipmentInfo2.IconName;
+				discountIcon.spriteName = costItem.IconName;
 			}
 			if (confirmItem == null)
 			{
-				ItemUI itemUI = ItemUI.CreatNew(itemFather, 1, null);
-				confirmItem = itemUI;
+				confirmItem = ItemUI.CreatNew(itemFather, 1, null);
 			}
 			buyNumLab.text = "[b]" + buyNum.ToString();
 			totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum);
@@ -357,7 +356,7 @@ public class DungeonMallWnd : GUIBase
 				onlyOne.SetActive(false);
 			}
 			// A buyLimits value of zero means unlimited purchases.
-			if ((long)storeRef.buyLimits == 0L)
+			if (storeRef.buyLimits == 0)
 			{
 				label.gameObject.SetActive(false);
 				noLimitLab.gameObject.SetActive(true);
@@ -365,7 +364,7 @@ public class DungeonMallWnd : GUIBase
 			else
 			{
 				label.gameObject.SetActive(true);
-				if ((long)storeRef.buyLimits - (long)(ulong)storeInfo.buy_num == 0L)
+				if (storeRef.buyLimits - storeInfo.buy_num == 0)
 				{
 					label.gameObject.SetActive(false);
 					allSoldLab.gameObject.SetActive(true);
@@ -375,7 +374,7 @@ public class DungeonMallWnd : GUIBase
 					timesLab.text = "[b][ff1323]" + (storeRef.buyLimits - storeInfo.buy_num);
 					// Clamps the quantity down to the remaining allowance. It is never raised
 					// here.
-					buyNum = (((long)storeRef.buyLimits - (long)(ulong)storeInfo.buy_num < buyNum) ? ((int)((long)storeRef.buyLimits - (long)(ulong)storeInfo.buy_num)) : buyNum);
+					buyNum = ((storeRef.buyLimits - storeInfo.buy_num < buyNum) ? ((int)(storeRef.buyLimits - storeInfo.buy_num)) : buyNum);
 					buyNumLab.text = "[b]" + buyNum.ToString();
 					totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum);
 				}
@@ -388,9 +387,9 @@ public class DungeonMallWnd : GUIBase
 			noLimitLab.gameObject.SetActive(false);
 		}
 		// Cost type 5 is paid from the combined balance of item ids 2 and 5.
-		if (storeRef.costType == 5)
+		if (storeRef.costType == (int)MallInfo.BINDDIAMOND)
 		{
-			resourceNum = GameCenter.inventoryMng.GetNumberByID(2) + GameCenter.inventoryMng.GetNumberByID(5);
+			resourceNum = GameCenter.inventoryMng.GetNumberByID((int)MallInfo.DIAMOND) + GameCenter.inventoryMng.GetNumberByID((int)MallInfo.BINDDIAMOND);
 		}
 		else
 		{
@@ -398,10 +397,9 @@ public class DungeonMallWnd : GUIBase
 		}
 		// Unlimited cells are capped by affordability, for example 500 currency at a price of 144
 		// gives floor(3.47) = 3. Limited cells are capped by remaining purchases only.
-		if ((long)storeRef.buyLimits == 0L)
+		if (storeRef.buyLimits == 0)
 		{
-			float num = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
-			maxNum = Mathf.FloorToInt((float)resourceNum / num);
+			maxNum = Mathf.FloorToInt((float)resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
 		}
 		else
 		{
@@ -411,14 +409,14 @@ public class DungeonMallWnd : GUIBase
 
 	private void SureBuy(GameObject go)
 	{
-		bool flag = false;
+		bool canBuy = false;
 		if (storeRef != null)
 		{
-			EquipmentInfo equipmentInfo = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+			EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
 			// The limit is used up, which is distinct from being unable to afford the item.
 			if (maxNum == 0 && storeRef.buyLimits != 0)
 			{
-				GameCenter.messageMng.AddClientMsg(124);
+				GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.SellOut);
 				return;
 			}
 			// The integer division happens before the cast, so this is zero whenever the balance
@@ -427,13 +425,13 @@ public class DungeonMallWnd : GUIBase
 			if (Mathf.FloorToInt((float)(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum ||
 				storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
 			{
-				GameCenter.messageMng.AddClientMsg(12, new string[1] { equipmentInfo.ItemName });
+				GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[1] { costItem.ItemName });
 				return;
 			}
 			switch (storeRef.authorityType)
 			{
 			case AuthorityType.NO:
-				flag = true;
+				canBuy = true;
 				break;
 			case AuthorityType.VIP:
 				if (storeRef.authorityLevel > GameCenter.mainPlayerMng.MainPlayerInfo.CurVipLevel)
@@ -442,7 +440,7 @@ public class DungeonMallWnd : GUIBase
 				}
 				else
 				{
-					flag = true;
+					canBuy = true;
 				}
 				break;
 			case AuthorityType.MILITARY:
@@ -452,22 +450,22 @@ public class DungeonMallWnd : GUIBase
 				}
 				else
 				{
-					flag = true;
+					canBuy = true;
 				}
 				break;
 			}
-			if (flag)
+			if (canBuy)
 			{
 				// Counts free bag slots. Each stack of StackMaxCount items needs one slot, for
 				// example 25 items in stacks of 10 need 3 slots.
-				int num = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
-				EquipmentInfo equipmentInfo2 = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
-				int num2 = Mathf.CeilToInt((float)buyNum / (float)equipmentInfo2.StackMaxCount);
+				int emptyCount = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
+				EquipmentInfo itemInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
+				int needCount = Mathf.CeilToInt((float)buyNum / itemInfo.StackMaxCount);
 				// Blocks the purchase when the bag reports full or the needed stacks exceed the
 				// free slots.
-				if (GameCenter.inventoryMng.IsBagFull || num2 > num)
+				if (GameCenter.inventoryMng.IsBagFull || needCount > emptyCount)
 				{
-					GameCenter.messageMng.AddClientMsg(18);
+					GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
 				}
 				else
 				{
@@ -493,16 +491,15 @@ public class DungeonMallWnd : GUIBase
 	{
 		// The diamond check runs only after the player confirms, so the balance is read at
 		// confirmation time.
-		GameCenter.messageMng.AddClientMsg(136, new string[1] { curMallRef.refrshCost.ToString() }, delegate
+		GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.Refresh, new string[1] { curMallRef.refrshCost.ToString() }, delegate
 		{
 			if (curMallRef.refrshCost > GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount)
 			{
-				EquipmentInfo equipmentInfo = new EquipmentInfo(2, EquipmentBelongTo.PREVIEW);
-				GameCenter.messageMng.AddClientMsg(12, new string[1] { equipmentInfo.ItemName });
+				GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[1] { new EquipmentInfo((int)MallInfo.DIAMOND, EquipmentBelongTo.PREVIEW).ItemName });
 			}
 			else
 			{
-				GameCenter.mallMng.C2S_AskRefresh(2008, (int)curWndType);
+				GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallManuelRefresh, (int)curWndType);
 			}
 		}, delegate
 		{
@@ -559,7 +556,7 @@ public class DungeonMallWnd : GUIBase
 			{
 				buyNum = maxNum;
 			}
-			GameCenter.messageMng.AddClientMsg(166);
+			GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.CannotMore);
 		}
 		buyNumLab.text = "[b]" + buyNum;
 		totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum);
