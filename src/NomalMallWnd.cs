@@ -129,7 +129,7 @@ public class NomalMallWnd : SubWnd
         }
         // Opening asks the server for the current tab's list; the reply arrives through
         // OnRefreshMallEvent and redraws the list.
-        GameCenter.mallMng.C2S_AskRefresh(2007, (int)curWndType);
+        GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallRefreshList, (int)curWndType);
         scrollView.ResetPosition();
         if (scrollView.shouldMoveVertically)
         {
@@ -211,7 +211,7 @@ public class NomalMallWnd : SubWnd
         else
         {
             stopSellLab.SetActive(true);
-            TextReplaceConfigRef timeText = ConfigMng.Instance.GetTextReplaceConfigRef(8);
+            TextReplaceConfigRef timeText = ConfigMng.Instance.GetTextReplaceConfigRef((int)UIInfoMessage.StopSellTimes);
             if (timeText != null)
             {
                 stopLeftTime.text = "[b][03f303]" + timeText.textReplace.Replace("#0#", mallRef.offTimeList[0].ToString())
@@ -328,24 +328,24 @@ public class NomalMallWnd : SubWnd
             EquipmentInfo item = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);  //实际购买的东西;
             EquipmentInfo costItem = new EquipmentInfo(storeRef.costType,EquipmentBelongTo.PREVIEW);  //付费的东西;
             nameLab.text = "[b]" + item.ItemStrColor + item.ItemName;
-            string tmpDes = item.Description.Replace(@"\n", "\r\n");
-            itemDesLab.text = "[b]" + tmpDes;
+            string des = item.Description.Replace(@"\n", "\r\n");
+            itemDesLab.text = "[b]" + des;
             if (qualityLab != null)
             {
-                if (item.Family == EquipmentFamily.ARMOR || item.Family == 0)
+                if (item.Family == EquipmentFamily.ARMOR || item.Family == EquipmentFamily.NONE)
                 {
-                    StringBuilder tmpStr1 = new StringBuilder();
+                    StringBuilder qualityStr = new StringBuilder();
                     if (item.NeedProf == GameCenter.curMainPlayer.Prof)
                     {
-                        tmpStr1.Append(item.ItemStrColor).Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name);
-                        tmpStr1.Append(item.QualityName).Append(item.FamilyName);
+                        qualityStr.Append(item.ItemStrColor).Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name);
+                        qualityStr.Append(item.QualityName).Append(item.FamilyName);
                     }
                     else
                     {
-                        tmpStr1.Append("[FF0000]").Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name);
-                        tmpStr1.Append(item.QualityName).Append(item.FamilyName);
+                        qualityStr.Append("[FF0000]").Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name);
+                        qualityStr.Append(item.QualityName).Append(item.FamilyName);
                     }
-                    qualityLab.text = "[b]" + tmpStr1.ToString();
+                    qualityLab.text = "[b]" + qualityStr.ToString();
                 }
                 else
                 {
@@ -355,15 +355,15 @@ public class NomalMallWnd : SubWnd
 
             buyTypeSpr.spriteName = costItem.IconName;
           
-            int tmpNum = storeRef.costNum;
+            int oriPrice = storeRef.costNum;
             // Discounted unit price uses integer arithmetic: the cost is multiplied by rate and
             // limit (hundredths each) before dividing by 10000. For example, 200 * 80 * 100 /
             // 10000 = 160. The division comes last, so only the final remainder is dropped.
-            int tmpNum1 =
+            int discountPrice =
                     storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000;
             // When the two prices match, the original price icon is hidden and only the discounted
             // price is shown.
-            if (tmpNum == tmpNum1)
+            if (oriPrice == discountPrice)
             {
                 oricostIcon.gameObject.SetActive(false);
             }
@@ -371,7 +371,7 @@ public class NomalMallWnd : SubWnd
             {
                 if (this.oriPriceLab != null)
                 {
-                    oriPriceLab.text = "[b]" + tmpNum;
+                    oriPriceLab.text = "[b]" + oriPrice;
                 }
                 if (this.oricostIcon != null)
                 {
@@ -381,7 +381,7 @@ public class NomalMallWnd : SubWnd
             }
             if (this.discountLab != null)
             {
-                discountLab.text = "[b]" + tmpNum1;
+                discountLab.text = "[b]" + discountPrice;
             }
             if (this.discountIcon != null)
             {
@@ -392,8 +392,7 @@ public class NomalMallWnd : SubWnd
             {
                 // One confirm preview item is created the first time and then refilled for each
                 // selection.
-                ItemUI tmpItem = ItemUI.CreatNew(itemFather, 1);
-                confirmItem = tmpItem;
+                confirmItem = ItemUI.CreatNew(itemFather, 1);
                 
                 
             }
@@ -455,10 +454,10 @@ public class NomalMallWnd : SubWnd
         }
 
         //计算拥有数量
-        if (storeRef.costType == 5)
+        if (storeRef.costType == (int)MallInfo.BINDDIAMOND)
         {
-            resourceNum = GameCenter.inventoryMng.GetNumberByID(2) +
-                    GameCenter.inventoryMng.GetNumberByID(5);
+            resourceNum = GameCenter.inventoryMng.GetNumberByID((int)MallInfo.DIAMOND) +
+                    GameCenter.inventoryMng.GetNumberByID((int)MallInfo.BINDDIAMOND);
         }
         else
         {
@@ -471,7 +470,7 @@ public class NomalMallWnd : SubWnd
             // With no limit, the maximum is what current holdings can afford, e.g. 100 held at 30
             // each gives 3.
             maxNum = Mathf.FloorToInt((float)resourceNum /
-                                      (float)(storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000));
+                                      (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000));
         }
         else
         {
@@ -491,11 +490,11 @@ public class NomalMallWnd : SubWnd
         bool canBuy = false;
         if (storeRef != null)
         {
-            EquipmentInfo item = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
             // A limited item with nothing left shows message 124 and sends nothing.
             if (maxNum == 0 && storeRef.buyLimits != 0)
             {
-                GameCenter.messageMng.AddClientMsg(124, delegate(object[] _objs)
+                GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.SellOut, delegate(object[] _objs)
                 {
                     return;
                 });
@@ -508,7 +507,7 @@ public class NomalMallWnd : SubWnd
             {
                 // Cost types 2 and 5 lead to the recharge screen; other currencies only name the
                 // missing item.
-                if (storeRef.costType == 2 || storeRef.costType == 5)
+                if (storeRef.costType == (int)MallInfo.DIAMOND || storeRef.costType == (int)MallInfo.BINDDIAMOND)
                 {
                     GameCenter.messageMng.AddClientMsg(137, delegate(object[] _objs)
                     {
@@ -518,7 +517,7 @@ public class NomalMallWnd : SubWnd
                 }
                 else
                 {
-                    GameCenter.messageMng.AddClientMsg(12, new string[] { item.ItemName });
+                    GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { costItem.ItemName });
                 }
                 return;
             }
@@ -557,16 +556,16 @@ public class NomalMallWnd : SubWnd
             if (canBuy)
             {
 
-                int tmpBagLeft = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
-                EquipmentInfo tmpInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
+                int emptyCount = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
+                EquipmentInfo itemInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Slots needed are rounded up, e.g. 25 of an item that stacks to 10 takes 3 slots.
-                int tmpBagCount = Mathf.CeilToInt((float)buyNum/ (float)tmpInfo.StackMaxCount);
+                int needCount = Mathf.CeilToInt((float)buyNum/ itemInfo.StackMaxCount);
 
                 // The bag warning appears when the bag counts as full or the needed slots exceed
                 // the free ones.
-                if (GameCenter.inventoryMng.IsBagFull|| tmpBagCount>tmpBagLeft)
+                if (GameCenter.inventoryMng.IsBagFull|| needCount>emptyCount)
                 {
-                    GameCenter.messageMng.AddClientMsg(18);
+                    GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
                     return;
                 }
 
@@ -595,9 +594,9 @@ public class NomalMallWnd : SubWnd
            });
             return;
         }
-        GameCenter.messageMng.AddClientMsg(136, new string[] { curMallRef.refrshCost.ToString() }, delegate(object[] _objs)
+        GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.Refresh, new string[] { curMallRef.refrshCost.ToString() }, delegate(object[] _objs)
         {
-            GameCenter.mallMng.C2S_AskRefresh(2008, (int)curWndType);
+            GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallManuelRefresh, (int)curWndType);
         }, delegate(object[] _objs)
         {
             return;
@@ -636,7 +635,7 @@ public class NomalMallWnd : SubWnd
             {
                 buyNum = maxNum;
             }
-            GameCenter.messageMng.AddClientMsg(166);
+            GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.CannotMore);
         }
         buyNumLab.text = "[b]" + buyNum.ToString();
         totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * this.curMallRef.discountLimit / 10000 * buyNum).ToString();
