@@ -94,10 +94,10 @@ public class GuildMallWnd : GUIBase
     }
     public void ShowExploit()
     {
-        ItemUI _temp = ItemUI.CreatNew(exploit.transform, Vector3.zero, Vector3.one, true);
-        EquipmentInfo ei = new EquipmentInfo(20, EquipmentBelongTo.PREVIEW);
-        _temp.FillInfoUI(ei, true);
-        _temp.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
+        ItemUI exploitItem = ItemUI.CreatNew(exploit.transform, Vector3.zero, Vector3.one, true);
+        EquipmentInfo info = new EquipmentInfo(20, EquipmentBelongTo.PREVIEW);
+        exploitItem.FillInfoUI(info, true);
+        exploitItem.transform.localScale = new Vector3(0.6f, 0.6f, 1f);
     }
 
 
@@ -113,7 +113,7 @@ public class GuildMallWnd : GUIBase
         }
         // Request code 2007 asks for the current stock of this mall type; the answer comes back
         // through OnRefreshMallEvent.
-        GameCenter.mallMng.C2S_AskRefresh(2007, (int)curWndType);
+        GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallRefreshList, (int)curWndType);
 
     }
 
@@ -166,7 +166,7 @@ public class GuildMallWnd : GUIBase
         else
         {
             stopSellLab.SetActive(true);
-            TextReplaceConfigRef textConfig = ConfigMng.Instance.GetTextReplaceConfigRef(8);
+            TextReplaceConfigRef textConfig = ConfigMng.Instance.GetTextReplaceConfigRef((int)UIInfoMessage.StopSellTimes);
             if (textConfig != null)
             {
                 stopLeftTime.text = "[b][03f303]" + textConfig.textReplace.Replace("#0#", curMallRef.offTimeList[0].ToString()).Replace("#1#", curMallRef.offTimeList[1].ToString()).Replace("#2#", curMallRef.offTimeList[2].ToString()).Replace("#3#", curMallRef.offTimeList[3].ToString());
@@ -222,11 +222,11 @@ public class GuildMallWnd : GUIBase
         {
             if (!allItems.ContainsKey(i))
             {
-                NormalMallItem temp = NormalMallItem.CreateNew(data.mallCellDic[i], uiFather.transform);
+                NormalMallItem item = NormalMallItem.CreateNew(data.mallCellDic[i], uiFather.transform);
                 // index always equals i here and becomes the row's selection index passed back
                 // through SetBuy.
-                temp.SetData(data.mallCellDic[i], curMallRef.discountLimit, index, SetBuy);
-                allItems.Add(i, temp);
+                item.SetData(data.mallCellDic[i], curMallRef.discountLimit, index, SetBuy);
+                allItems.Add(i, item);
             }
             else
             {
@@ -282,15 +282,15 @@ public class GuildMallWnd : GUIBase
 
 
             EquipmentInfo iteminfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
-            EquipmentInfo bitemInfo = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo costInfo = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
             nameLab.text = "[b]"+iteminfo.ItemStrColor + iteminfo.ItemName;
-            string _temp = iteminfo.Description.Replace("\\n", "\r\n");
-          itemDesLab.text = "[b]" + _temp;
+            string des = iteminfo.Description.Replace("\\n", "\r\n");
+          itemDesLab.text = "[b]" + des;
             if (qualityLab != null)
             {
                 // Armor, or family 0, shows the required profession name, in the item colour when
                 // it matches the player's and in red when it does not.
-                if (iteminfo.Family == EquipmentFamily.ARMOR || (int)iteminfo.Family == 0)
+                if (iteminfo.Family == EquipmentFamily.ARMOR || iteminfo.Family == EquipmentFamily.NONE)
                 {
                     System.Text.StringBuilder _sb = new System.Text.StringBuilder();
                     if (iteminfo.NeedProf == GameCenter.curMainPlayer.Prof)
@@ -309,14 +309,14 @@ public class GuildMallWnd : GUIBase
                     qualityLab.text = "[b]" + iteminfo.QualityName + iteminfo.FamilyName;
                 }
             }
-            buyTypeSpr.spriteName = bitemInfo.IconName;
+            buyTypeSpr.spriteName = costInfo.IconName;
 
-            int totalCost = storeRef.costNum;
+            int oriCost = storeRef.costNum;
             // Both rates are scaled so 100 x 100 means full price, e.g. 200 x 80 x 100 / 10000 =
             // 160. Integer division rounds down, and the multiply happens in int.
             int nowCost = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
             // At full price the struck-through original price icon is hidden.
-            if (totalCost == nowCost)
+            if (oriCost == nowCost)
             {
                 oricostIcon.gameObject.SetActive(false);
             }
@@ -325,13 +325,13 @@ public class GuildMallWnd : GUIBase
                 if (oriPriceLab != null)
                 {
                     
-                    oriPriceLab.text = "[b]" + totalCost;
+                    oriPriceLab.text = "[b]" + oriCost;
                 }
 
                 if (oricostIcon != null)
                 {
                     oricostIcon.gameObject.SetActive(true);
-                    oricostIcon.spriteName = bitemInfo.IconName;
+                    oricostIcon.spriteName = costInfo.IconName;
                 }
             }
            
@@ -343,15 +343,14 @@ public class GuildMallWnd : GUIBase
 
             if (discountIcon != null)
             {
-                discountIcon.spriteName = bitemInfo.IconName;
+                discountIcon.spriteName = costInfo.IconName;
 
 
             }
 
             if (confirmItem == null)
             {
-                ItemUI confirm = ItemUI.CreatNew(itemFather, 1, null);
-                confirmItem = confirm;
+                confirmItem = ItemUI.CreatNew(itemFather, 1, null);
             }
             buyNumLab.text = "[b]" + buyNum.ToString();
             // The unit price is rounded down before multiplying by quantity, so the total is
@@ -422,9 +421,9 @@ public class GuildMallWnd : GUIBase
        
         }
         // Cost type 5 can also be paid with item 2, so both balances count toward affordability.
-        if (storeRef.costType == 5)
+        if (storeRef.costType == (int)MallInfo.BINDDIAMOND)
         {
-            resourceNum = GameCenter.inventoryMng.GetNumberByID(2) + GameCenter.inventoryMng.GetNumberByID(5);
+            resourceNum = GameCenter.inventoryMng.GetNumberByID((int)MallInfo.DIAMOND) + GameCenter.inventoryMng.GetNumberByID((int)MallInfo.BINDDIAMOND);
         }
         else
         {
@@ -436,7 +435,7 @@ public class GuildMallWnd : GUIBase
         // balance.
         if (storeRef.buyLimits == 0)
         {
-            maxNum = Mathf.FloorToInt((float)resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
+            maxNum = Mathf.FloorToInt((float)resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
         }
         else
         {
@@ -460,7 +459,7 @@ public class GuildMallWnd : GUIBase
             // Message 124 is shown only when a limited item has nothing left to buy.
             if (maxNum == 0&&storeRef.buyLimits!=0)
             {
-                GameCenter.messageMng.AddClientMsg(124, delegate (object[] param) { return; });
+                GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.SellOut, delegate (object[] param) { return; });
                 return;
             }
 
@@ -474,7 +473,7 @@ public class GuildMallWnd : GUIBase
             if (Mathf.FloorToInt(resourceNum /(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 ||
                 storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
             {
-                GameCenter.messageMng.AddClientMsg(12, new string[1] { costItemInfo.ItemName });
+                GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[1] { costItemInfo.ItemName });
 
             }
             else
@@ -511,14 +510,14 @@ public class GuildMallWnd : GUIBase
             }
             if (isAllow)
             {
-                int _bagNum = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
+                int emptyCount = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
                 EquipmentInfo itemInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Slots needed round up by stack size, e.g. 25 items stacking 10 need 3 slots; the
                 // check stops the buy when the bag is reported full or they exceed the free ones.
-                int _num = Mathf.CeilToInt((float)buyNum / (float)itemInfo.StackMaxCount);
-                if (GameCenter.inventoryMng.IsBagFull || _num > _bagNum)
+                int needCount = Mathf.CeilToInt((float)buyNum / itemInfo.StackMaxCount);
+                if (GameCenter.inventoryMng.IsBagFull || needCount > emptyCount)
                 {
-                    GameCenter.messageMng.AddClientMsg(18);
+                    GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
                     return;
                 }
                 // The confirm dialog shows the displayed total text; the request and the limit
@@ -539,16 +538,16 @@ public class GuildMallWnd : GUIBase
 
         // Refresh asks for confirmation showing its cost, checks the diamond count, then sends
         // request 2008; item 2's name appears in the shortage message.
-        GameCenter.messageMng.AddClientMsg(136, new string[1] {curMallRef.refrshCost.ToString()},delegate(object[] param)
+        GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.Refresh, new string[1] {curMallRef.refrshCost.ToString()},delegate(object[] param)
         {
             if (curMallRef.refrshCost > GameCenter.mainPlayerMng.MainPlayerInfo.DiamondCount)
             {
-               GameCenter.messageMng.AddClientMsg(12, new string[1] { new EquipmentInfo(2, EquipmentBelongTo.PREVIEW).ItemName });
+               GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[1] { new EquipmentInfo((int)MallInfo.DIAMOND, EquipmentBelongTo.PREVIEW).ItemName });
 
             }
             else
             {
-                GameCenter.mallMng.C2S_AskRefresh(2008, (int)curWndType);
+                GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallManuelRefresh, (int)curWndType);
             }
         },delegate(object[] param) { return; });
     
@@ -614,7 +613,7 @@ public class GuildMallWnd : GUIBase
             }
            
              
-           GameCenter.messageMng.AddClientMsg(166);
+           GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.CannotMore);
         }
   
         buyNumLab.text ="[b]"+ buyNum.ToString();
