@@ -117,7 +117,7 @@ public class JacketPotMallWnd : GUIBase
 
         // Requests the mall list; the reply arrives through OnRefreshMallEvent, which HandEvent
         // binds.
-        GameCenter.mallMng.C2S_AskRefresh(2007, (int)curWndType);
+        GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallRefreshList, (int)curWndType);
         scrollView.ResetPosition();
         if (scrollView.shouldMoveVertically)
         {
@@ -181,18 +181,18 @@ public class JacketPotMallWnd : GUIBase
         //查询商城数据
         MallMngData mallMngData = GameCenter.mallMng.GetMallDicByMallId((int)curWndType);
 
-        StoreRef sr = ConfigMng.Instance.GetMallRef((int)curWndType);
-        curMallRef = sr;
+        StoreRef mallRef = ConfigMng.Instance.GetMallRef((int)curWndType);
+        curMallRef = mallRef;
         // An offTimeList starting with 0 hides the stop-selling notice; otherwise its first four
         // values fill placeholders #0# to #3#.
-        if (sr.offTimeList[0] == 0)
+        if (mallRef.offTimeList[0] == 0)
             stopSellLab.SetActive(false);
         else
         {
             stopSellLab.SetActive(true);
-            TextReplaceConfigRef textReplace = ConfigMng.Instance.GetTextReplaceConfigRef(8);
+            TextReplaceConfigRef textReplace = ConfigMng.Instance.GetTextReplaceConfigRef((int)UIInfoMessage.StopSellTimes);
             if (textReplace != null)
-                stopLeftTime.text = "[b][03f303]" + textReplace.textReplace.Replace("#0#", sr.offTimeList[0].ToString()).Replace("#1#", sr.offTimeList[1].ToString()).Replace("#2#", sr.offTimeList[2].ToString()).Replace("#3#", sr.offTimeList[3].ToString());
+                stopLeftTime.text = "[b][03f303]" + textReplace.textReplace.Replace("#0#", mallRef.offTimeList[0].ToString()).Replace("#1#", mallRef.offTimeList[1].ToString()).Replace("#2#", mallRef.offTimeList[2].ToString()).Replace("#3#", mallRef.offTimeList[3].ToString());
         }
 
         //刷新
@@ -217,22 +217,22 @@ public class JacketPotMallWnd : GUIBase
         int count = 0;
         for (int i = 0; i < mallMngData.mallCellDic.Count; i++)
         {
-            StoreCellRef storeRef = ConfigMng.Instance.GetStoreCellRef((int)mallMngData.mallCellDic[i].config_id);
+            StoreCellRef cellRef = ConfigMng.Instance.GetStoreCellRef((int)mallMngData.mallCellDic[i].config_id);
             // Cells locked to another profession are skipped without taking a position, so
             // positions stay contiguous.
-            if (storeRef.prof != 0 && storeRef.prof != GameCenter.mainPlayerMng.MainPlayerInfo.Prof)
+            if (cellRef.prof != 0 && cellRef.prof != GameCenter.mainPlayerMng.MainPlayerInfo.Prof)
             {
                 continue;
             }
             if (!allItems.ContainsKey(count))
             {
                 NormalMallItem normalItem = NormalMallItem.CreateNew(mallMngData.mallCellDic[i], uiFather.transform);
-                normalItem.SetData(mallMngData.mallCellDic[i], sr.discountLimit, count, SetBuy);
+                normalItem.SetData(mallMngData.mallCellDic[i], mallRef.discountLimit, count, SetBuy);
                 allItems.Add(count, normalItem);
             }
             else
             {
-                allItems[count].SetData(mallMngData.mallCellDic[i], sr.discountLimit, count, SetBuy);
+                allItems[count].SetData(mallMngData.mallCellDic[i], mallRef.discountLimit, count, SetBuy);
             }
             allItems[count].gameObject.SetActive(true);
             count++;
@@ -274,7 +274,7 @@ public class JacketPotMallWnd : GUIBase
         {
             storeRef = ConfigMng.Instance.GetStoreCellRef((int)info.config_id);
             EquipmentInfo equipInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
-            EquipmentInfo iiii = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
             nameLab.text = "[b]" + equipInfo.ItemStrColor + equipInfo.ItemName;
             string resultDes = equipInfo.Description.Replace("\\n", "\r\n");
             itemDesLab.text = "[b]" + resultDes;
@@ -300,7 +300,7 @@ public class JacketPotMallWnd : GUIBase
                     qualityLab.text = "[b]" + equipInfo.QualityName + equipInfo.FamilyName;
                 }
             }
-            buyTypeSpr.spriteName = iiii.IconName;
+            buyTypeSpr.spriteName = costItem.IconName;
             int oriPrize = storeRef.costNum;
             // Discounted unit price is cost * discountRate * discountLimit / 10000 in integer
             // math, e.g. 200 * 80 * 100 / 10000 = 160; equal to cost means no discount and the
@@ -319,7 +319,7 @@ public class JacketPotMallWnd : GUIBase
                 if (oricostIcon != null)
                 {
                     oricostIcon.gameObject.SetActive(true);
-                    oricostIcon.spriteName = iiii.IconName;
+                    oricostIcon.spriteName = costItem.IconName;
                 }
             }
             if (discountLab != null)
@@ -328,12 +328,11 @@ public class JacketPotMallWnd : GUIBase
             }
             if (discountIcon != null)
             {
-                discountIcon.spriteName = iiii.IconName;
+                discountIcon.spriteName = costItem.IconName;
             }
             if (confirmItem == null)
             {
-                ItemUI item = ItemUI.CreatNew(itemFather, 1, null);
-                confirmItem = item;
+                confirmItem = ItemUI.CreatNew(itemFather, 1, null);
             }
             buyNumLab.text = "[b]" + buyNum.ToString();
             totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum).ToString();
@@ -366,7 +365,7 @@ public class JacketPotMallWnd : GUIBase
                 label.gameObject.SetActive(true);
                 // Remaining purchases are buyLimits minus bought; at zero the sold-out label
                 // replaces the counter.
-                if ((storeRef.buyLimits - (long)(ulong)storeInfo.buy_num) == 0)
+                if ((storeRef.buyLimits - storeInfo.buy_num) == 0)
                 {
                     label.gameObject.SetActive(false);
                     allSoldLab.gameObject.SetActive(true);
@@ -376,7 +375,7 @@ public class JacketPotMallWnd : GUIBase
                     timesLab.text = "[b][ff1323]" + (storeRef.buyLimits - storeInfo.buy_num).ToString();
                     // Clamps the chosen amount to the remaining purchases, e.g. limit 5, bought 3,
                     // amount 4 becomes 2.
-                    buyNum = ((storeRef.buyLimits - (long)(ulong)storeInfo.buy_num) < buyNum) ? (int)(storeRef.buyLimits - (long)(ulong)storeInfo.buy_num) : buyNum;
+                    buyNum = ((storeRef.buyLimits - storeInfo.buy_num) < buyNum) ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + (buyNum.ToString());
                     totalPrizeLab.text = "[b]" + ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum).ToString());
                 }
@@ -393,9 +392,9 @@ public class JacketPotMallWnd : GUIBase
         }
 
         // Cost type 5 is paid from the combined holdings of items 2 and 5.
-        if (storeRef.costType == 5)
+        if (storeRef.costType == (int)MallInfo.BINDDIAMOND)
         {
-            resourceNum = GameCenter.inventoryMng.GetNumberByID(2) + GameCenter.inventoryMng.GetNumberByID(5);
+            resourceNum = GameCenter.inventoryMng.GetNumberByID((int)MallInfo.DIAMOND) + GameCenter.inventoryMng.GetNumberByID((int)MallInfo.BINDDIAMOND);
         }
         else
         {
@@ -419,11 +418,11 @@ public class JacketPotMallWnd : GUIBase
         bool canBuy = false;
         if (storeRef != null)
         {
-            EquipmentInfo eqinfo = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
             // Limited items with nothing left show message 124 and stop.
             if (maxNum == 0 && storeRef.buyLimits != 0)
             {
-                GameCenter.messageMng.AddClientMsg(124, new MessageST.MessDel((object[] args) =>
+                GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.SellOut, new MessageST.MessDel((object[] args) =>
                 {
                     return;
                 }));
@@ -434,7 +433,7 @@ public class JacketPotMallWnd : GUIBase
             if (UnityEngine.Mathf.FloorToInt(resourceNum / ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum ||
                 storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
             {
-                if (storeRef.costType == 2 || storeRef.costType == 5)
+                if (storeRef.costType == (int)MallInfo.DIAMOND || storeRef.costType == (int)MallInfo.BINDDIAMOND)
                 {
                     GameCenter.messageMng.AddClientMsg(137, new MessageST.MessDel((object[] args) =>
                     {
@@ -445,7 +444,7 @@ public class JacketPotMallWnd : GUIBase
                 }
                 else
                 {
-                    GameCenter.messageMng.AddClientMsg(12, new string[] { eqinfo.ItemName });
+                    GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { costItem.ItemName });
                 }
                 return;
             }
@@ -482,7 +481,7 @@ public class JacketPotMallWnd : GUIBase
                 int needNum = UnityEngine.Mathf.CeilToInt((float)buyNum / equipInfo.StackMaxCount);
                 if (GameCenter.inventoryMng.IsBagFull || needNum > emptyCount)
                 {
-                    GameCenter.messageMng.AddClientMsg(18);
+                    GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
                     return;
                 }
                 // The confirm prompt shows the total label text, so that label must match buyNum;
@@ -512,10 +511,10 @@ public class JacketPotMallWnd : GUIBase
             }));
             return;
         }
-        GameCenter.messageMng.AddClientMsg(136, new string[] { curMallRef.refrshCost.ToString() }, new MessageST.MessDel((object[] args) =>
+        GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.Refresh, new string[] { curMallRef.refrshCost.ToString() }, new MessageST.MessDel((object[] args) =>
         {
             // Request code 2008 is the paid refresh, 2007 the plain list request from OnOpen.
-            GameCenter.mallMng.C2S_AskRefresh(2008, (int)curWndType);
+            GameCenter.mallMng.C2S_AskRefresh((ushort)MessageCode.MallManuelRefresh, (int)curWndType);
         }), new MessageST.MessDel((object[] args) =>
         {
             return;
@@ -550,7 +549,7 @@ public class JacketPotMallWnd : GUIBase
             {
                 buyNum = maxNum;
             }
-            GameCenter.messageMng.AddClientMsg(166);
+            GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.CannotMore);
         }
         buyNumLab.text = "[b]" + buyNum.ToString();
         totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum).ToString();
