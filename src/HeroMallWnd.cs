@@ -126,13 +126,13 @@ public class HeroMallWnd : GUIBase
             return;
 
         MallMngData curMallData = GameCenter.mallMng.GetMallDicByMallId((int) curWndType);
-        StoreRef storeRef = ConfigMng.Instance.GetMallRef((int) curWndType);
-        curMallRef = storeRef;
+        StoreRef mallRef = ConfigMng.Instance.GetMallRef((int) curWndType);
+        curMallRef = mallRef;
         moneyNum.text = GameCenter.inventoryMng.GetNumberByType(curMallRef.mianRes).ToString();
 
         // A first off-time value of 0 means no stop-sell notice; otherwise four values fill
         // placeholders #0# to #3#, so offTimeList needs at least four entries.
-        if (storeRef.offTimeList[0] == 0)
+        if (mallRef.offTimeList[0] == 0)
         {
             stopSellLab.SetActive(false);
         }
@@ -141,9 +141,9 @@ public class HeroMallWnd : GUIBase
             stopSellLab.SetActive(true);
             TextReplaceConfigRef stopSellTime = ConfigMng.Instance.GetTextReplaceConfigRef((int) UIInfoMessage.StopSellTimes);
             if (stopSellTime != null)
-                stopLeftTime.text = "[b][03f303]" + stopSellTime.textReplace.Replace("#0#", storeRef.offTimeList[0].ToString())
-                .Replace("#1#", storeRef.offTimeList[1].ToString()).Replace("#2#", storeRef.offTimeList[2].ToString())
-                .Replace("#3#", storeRef.offTimeList[3].ToString());
+                stopLeftTime.text = "[b][03f303]" + stopSellTime.textReplace.Replace("#0#", mallRef.offTimeList[0].ToString())
+                .Replace("#1#", mallRef.offTimeList[1].ToString()).Replace("#2#", mallRef.offTimeList[2].ToString())
+                .Replace("#3#", mallRef.offTimeList[3].ToString());
         }
 
         // Zero auto-refresh time hides the refresh block; otherwise it is converted to a date for
@@ -177,12 +177,12 @@ public class HeroMallWnd : GUIBase
             if (!allItems.ContainsKey(i))
             {
                 NormalMallItem item = NormalMallItem.CreateNew(curMallData.mallCellDic[i], uiFather.transform);
-                item.SetData(curMallData.mallCellDic[i], storeRef.discountLimit, whichLine, SetBuy);
+                item.SetData(curMallData.mallCellDic[i], mallRef.discountLimit, whichLine, SetBuy);
                 allItems.Add(i, item);
             }
             else
             {
-                allItems[i].SetData(curMallData.mallCellDic[i], storeRef.discountLimit, whichLine, SetBuy);
+                allItems[i].SetData(curMallData.mallCellDic[i], mallRef.discountLimit, whichLine, SetBuy);
             }
             allItems[i].gameObject.SetActive(true);
             whichLine++;
@@ -222,7 +222,7 @@ public class HeroMallWnd : GUIBase
         {
             storeRef = ConfigMng.Instance.GetStoreCellRef((int)info.config_id);
             EquipmentInfo item = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
-            EquipmentInfo quality = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
             nameLab.text = "[b]" + item.ItemStrColor + item.ItemName;
             string des = item.Description.Replace(@"\n", "\r\n");
             itemDesLab.text = "[b]" + des;
@@ -230,18 +230,18 @@ public class HeroMallWnd : GUIBase
             {
                 if (item.Family == EquipmentFamily.ARMOR || item.Family == EquipmentFamily.NONE)
                 {
-                    StringBuilder b = new StringBuilder();
+                    StringBuilder qualityStr = new StringBuilder();
                     if (item.NeedProf == GameCenter.curMainPlayer.Prof)
                     {
-                        b.Append(item.ItemStrColor).Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name)
+                        qualityStr.Append(item.ItemStrColor).Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name)
                             .Append(item.QualityName).Append(item.FamilyName);
                     }
                     else
                     {
-                        b.Append("[FF0000]").Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name)
+                        qualityStr.Append("[FF0000]").Append(ConfigMng.Instance.GetPlayerConfig(item.NeedProf).name)
                             .Append(item.QualityName).Append(item.FamilyName);
                     }
-                    qualityLab.text = "[b]" + b.ToString();
+                    qualityLab.text = "[b]" + qualityStr.ToString();
                 }
                 else
                 {
@@ -249,7 +249,7 @@ public class HeroMallWnd : GUIBase
                 }
             }
 
-            buyTypeSpr.spriteName = quality.IconName;
+            buyTypeSpr.spriteName = costItem.IconName;
 
             int origPrice = storeRef.costNum;
             // Discounted price = cost × cell rate × mall limit / 10000 in integer maths,
@@ -268,19 +268,18 @@ public class HeroMallWnd : GUIBase
                 if (oricostIcon != null)
                 {
                     oricostIcon.gameObject.SetActive(true);
-                    oricostIcon.spriteName = quality.IconName;
+                    oricostIcon.spriteName = costItem.IconName;
                 }
             }
             if (discountLab != null)
                 discountLab.text = "[b]" + prsentPrice;
             if (discountIcon != null)
-                discountIcon.spriteName = quality.IconName;
+                discountIcon.spriteName = costItem.IconName;
 
             // The preview item is created once and refilled on later selections.
             if (confirmItem == null)
             {
-                ItemUI tmpItem = ItemUI.CreatNew(itemFather, 1);
-                confirmItem = tmpItem;
+                confirmItem = ItemUI.CreatNew(itemFather, 1);
             }
             buyNumLab.text = "[b]" + buyNum.ToString();
             totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum);
@@ -351,7 +350,7 @@ public class HeroMallWnd : GUIBase
         {
             // For unlimited items the cap is how many the player can afford, e.g. 250 owned at
             // price 80 gives 3.
-            maxNum = Mathf.FloorToInt((float)resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
+            maxNum = Mathf.FloorToInt((float)resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
         }
         else
         {
@@ -366,7 +365,7 @@ public class HeroMallWnd : GUIBase
         bool pass = false;//是否满足权限要求
         if (storeRef != null)
         {
-            EquipmentInfo quality = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo costItem = new EquipmentInfo(storeRef.costType, EquipmentBelongTo.PREVIEW);
             // A limited cell with nothing left reports sold out before the money check.
             if (maxNum == 0 && storeRef.buyLimits != 0)
             {
@@ -378,7 +377,7 @@ public class HeroMallWnd : GUIBase
             if (Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 || buyNum > maxNum ||
                 storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum > resourceNum)
             {
-                GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { quality.ItemName });
+                GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { costItem.ItemName });
                 return;
             }
             
@@ -414,10 +413,10 @@ public class HeroMallWnd : GUIBase
             if (pass)
             {
                 int currentEmptyCount = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
-                EquipmentInfo tempInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo itemInfo = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Slots needed = buyNum / stack size, rounded up; e.g. 25 at stack 10 needs 3.
                 // This blocks when the bag already reports full or they exceed the free slots.
-                int emptyNeedCount = Mathf.CeilToInt((float)buyNum / (float)tempInfo.StackMaxCount);
+                int emptyNeedCount = Mathf.CeilToInt((float)buyNum / itemInfo.StackMaxCount);
                 if (GameCenter.inventoryMng.IsBagFull || emptyNeedCount > currentEmptyCount)
                 {
                     GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
