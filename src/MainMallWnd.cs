@@ -102,7 +102,7 @@ public class MainMallWnd : GUIBase
     }
     private void SetCover()
     {
-        storeRef = ConfigMng.Instance.GetMallRef(7);
+        storeRef = ConfigMng.Instance.GetMallRef((int)MallType.VIP);
         // The cover blocks the VIP tab, mall 7, while the player's VIP level is below the level
         // the mall requires.
         vipCover.SetActive((storeRef.authorityLevel > GameCenter.mainPlayerMng.MainPlayerInfo.CurVipLevel));
