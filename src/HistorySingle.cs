@@ -234,25 +234,25 @@ public class HistorySingle : MonoBehaviour
 		
 		GameObject go = null;
 		
-		Object s1 = exResources.GetResource(ResourceType.GUI,"Friend_pane/Single_historyBar");
+		Object prefab = exResources.GetResource(ResourceType.GUI,"Friend_pane/Single_historyBar");
 		
-		go = Object.Instantiate(s1) as GameObject;
-		s1 = null;
+		go = Object.Instantiate(prefab) as GameObject;
+		prefab = null;
 		go.transform.parent = _parent;
 		go.SetActive(true);
 		
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one;
 		
-		HistorySingle myFriend = go.GetComponent<HistorySingle>();
-		if (myFriend == null)
+		HistorySingle history = go.GetComponent<HistorySingle>();
+		if (history == null)
 		{
-			myFriend = go.AddComponent<HistorySingle>();
+			history = go.AddComponent<HistorySingle>();
 		}
 		
-		myFriend.HistorySetData(info,_callback);
+		history.HistorySetData(info,_callback);
 		
-		return myFriend;
+		return history;
 	}
 	/// <summary>
 	/// The overload used by HistoryItemsWnd. Friend, praise and online state are read from
@@ -494,25 +494,25 @@ public class HistorySingle : MonoBehaviour
 		
 		GameObject go = null;
 		
-		Object s1 = exResources.GetResource(ResourceType.GUI,"Friend_pane/Single_historyBar");
+		Object prefab = exResources.GetResource(ResourceType.GUI,"Friend_pane/Single_historyBar");
 		
-		go = Object.Instantiate(s1) as GameObject;
-		s1 = null;
+		go = Object.Instantiate(prefab) as GameObject;
+		prefab = null;
 		go.transform.parent = _parent;
 		go.SetActive(true);
 		
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one;
 		
-		HistorySingle myFriend = go.GetComponent<HistorySingle>();
-		if (myFriend == null)
+		HistorySingle history = go.GetComponent<HistorySingle>();
+		if (history == null)
 		{
-			myFriend = go.AddComponent<HistorySingle>();
+			history = go.AddComponent<HistorySingle>();
 		}
 		
-		myFriend.HistorySetData(info);
+		history.HistorySetData(info);
 		
-		return myFriend;
+		return history;
 	}
 
 }
