@@ -67,13 +67,13 @@ public class BlackListSingle : MonoBehaviour
 		
 		// Loads the row prefab and parents it under _parent. Local position and scale are reset so
 		// the grid can lay it out. The component is added if the prefab lacks it.
-		Object s1 = exResources.GetResource(ResourceType.GUI,"Friend_pane/Single_Blacklist");
+		Object prefab = exResources.GetResource(ResourceType.GUI,"Friend_pane/Single_Blacklist");
 		
-		go = Object.Instantiate(s1) as GameObject;
+		go = Object.Instantiate(prefab) as GameObject;
 		go.transform.parent = _parent;
 		go.SetActive(true);
 		
-		s1 = null;
+		prefab = null;
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one;
 		
