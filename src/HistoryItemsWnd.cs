@@ -66,21 +66,20 @@ public class HistoryItemsWnd : GUIBase
 		// when the list shrinks the extra rows stay hidden.
 		HideAllDate ();
 		
-		FDictionary tempDic = GameCenter.newMyFriendMng.HistoryDictionary;
+		FDictionary historyDic = GameCenter.newMyFriendMng.HistoryDictionary;
 		
 		// historyList is rebuilt from HistoryDictionary on every refresh and sorted with
 		// NewHistoryComparer.
 		GameCenter.newMyFriendMng.historyList.Clear ();
 		
-		foreach (var fKey in tempDic.Keys) {
-			GameCenter.newMyFriendMng.historyList.Add (tempDic[fKey] as HistoryData);
+		foreach (var fKey in historyDic.Keys) {
+			GameCenter.newMyFriendMng.historyList.Add (historyDic[fKey] as HistoryData);
 			GameCenter.newMyFriendMng.historyList.Sort (NewHistoryComparer.Instance);
 		}
 		
 		for (int i = 0; i < GameCenter.newMyFriendMng.historyList.Count; i++) {
 			if (!historyAllItems.ContainsKey(i)) {
-				HistorySingle history = HistorySingle.CreateNewHistory (GameCenter.newMyFriendMng.historyList[i], historygrid.transform);
-				historyAllItems.Add (i, history);
+				historyAllItems.Add (i, HistorySingle.CreateNewHistory (GameCenter.newMyFriendMng.historyList[i], historygrid.transform));
 
 			} else {
 				historyAllItems[i].HistorySetData (GameCenter.newMyFriendMng.historyList[i]);
