@@ -62,7 +62,7 @@ public class PetInfo : ActorInfo
 
         for (int i = 0; PetRefData != null && i < PetRefData.petModelList.Count; i++)
         {
-            EquipmentInfo equipment = new EquipmentInfo(PetRefData.petModelList[i], EquipmentBelongTo.PREVIEW) { };
+            EquipmentInfo equipment = new EquipmentInfo(PetRefData.petModelList[i], EquipmentBelongTo.PREVIEW);
             DefaultDictionary[equipment.Slot] = equipment;
         }
 
@@ -216,7 +216,7 @@ public class PetInfo : ActorInfo
     {
         get
         {
-            return (ulong)(serverData == null ? 0 : serverData.ownerInstanceID);
+            return serverData == null ? 0 : serverData.ownerInstanceID;
         }
     }
 
