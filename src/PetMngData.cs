@@ -72,13 +72,13 @@ public class PetMngData : ActorData
     /// Pets from this list are treated as both active and in use, with owner and pet IDs from the
     /// message.
     /// </summary>
-    public PetMngData(pet_list pet_info){
-         prof = (int)pet_info.pet_type;
+    public PetMngData(pet_list _info){
+         prof = (int)_info.pet_type;
         isActive = true;
         isUsing = true;
         hasChange = true;
-         ownerInstanceID = pet_info.uid;
-        serverInstanceID=pet_info.pet_id;
+         ownerInstanceID = _info.uid;
+        serverInstanceID=_info.pet_id;
     }
 
     /// <summary>
