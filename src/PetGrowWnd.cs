@@ -171,7 +171,7 @@ public class PetGrowWnd : SubWnd {
     {
         curInfo = _info;
         ConfigMng configMng = ConfigMng.Instance;
-        int isMaxLoveValue = 0;
+        int maxLoveValueCount = 0;
         if (configMng == null)
         {
             Debug.LogError("静态数据类有问题，找程序组");
@@ -209,7 +209,7 @@ public class PetGrowWnd : SubWnd {
         {
             // Each stat's value is shown capped at its maximum, so a value of 130 with maximum 100
             // reads "100/100". The slider uses the raw value, and each capped stat adds one to
-            // isMaxLoveValue.
+            // maxLoveValueCount.
             nowValue.Remove(0, nowValue.Length);
             if (_info.VALUE1 < ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalOne)
             {
@@ -218,7 +218,7 @@ public class PetGrowWnd : SubWnd {
             else
             {
                 nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalOne);
-                isMaxLoveValue++;
+                maxLoveValueCount++;
             }
             nowValue.Append("/");
             nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalOne);
@@ -235,7 +235,7 @@ public class PetGrowWnd : SubWnd {
             else
             {
                 nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalTwo);
-                isMaxLoveValue++;
+                maxLoveValueCount++;
             }
             nowValue.Append("/");
             nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalTwo);
@@ -253,7 +253,7 @@ public class PetGrowWnd : SubWnd {
             else
             {
                 nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalThree);
-                isMaxLoveValue++;
+                maxLoveValueCount++;
             }
             nowValue.Append("/");
             nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalThree);
@@ -271,7 +271,7 @@ public class PetGrowWnd : SubWnd {
             else
             {
                 nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalFour);
-                isMaxLoveValue++;
+                maxLoveValueCount++;
             }
             nowValue.Append("/");
             nowValue.Append(ConfigMng.Instance.GetPetThingsRef(_info.Prof).maxvalFour);
@@ -282,7 +282,7 @@ public class PetGrowWnd : SubWnd {
 
             // Growth controls are hidden only when all four stats reached their maximum; otherwise
             // they stay visible.
-            if (isMaxLoveValue == 4)
+            if (maxLoveValueCount == 4)
             {
                 hollGrowUpObj.SetActive(false);
                 maxTip.SetActive(true);
@@ -303,8 +303,7 @@ public class PetGrowWnd : SubWnd {
             List<EquipmentInfo> items = new List<EquipmentInfo>();
             for (int i = 0; i < num.Count; i++)
             {
-                EquipmentInfo equipment = new EquipmentInfo(num[i].itemId, EquipmentBelongTo.PREVIEW);
-                items.Add(equipment);
+                items.Add(new EquipmentInfo(num[i].itemId, EquipmentBelongTo.PREVIEW));
             }
             parentGird.MaxGridCount = items.Count;
             parentGird.RefreshItems(items);
@@ -322,9 +321,9 @@ public class PetGrowWnd : SubWnd {
             }
             if (num.Count >= 2)
             {
-                int count2 = GameCenter.inventoryMng.GetNumberByID(num[1].itemId);
-                metiresNumTwo.text = count2.ToString();
-                if (count2 < 1)
+                int count = GameCenter.inventoryMng.GetNumberByID(num[1].itemId);
+                metiresNumTwo.text = count.ToString();
+                if (count < 1)
                 {
                     exTwo.GetComponentInChildren<UISpriteEx>().IsGray = UISpriteEx.ColorGray.Gray;
                     exTwo.GetComponentInChildren<BoxCollider>().enabled = false;
@@ -332,9 +331,9 @@ public class PetGrowWnd : SubWnd {
             }
             if (num.Count >= 3)
             {
-                int count3 = GameCenter.inventoryMng.GetNumberByID(num[2].itemId);
-                metiresNumThree.text = count3.ToString();
-                if (count3 < 1)
+                int count = GameCenter.inventoryMng.GetNumberByID(num[2].itemId);
+                metiresNumThree.text = count.ToString();
+                if (count < 1)
                 {
                     exThree.GetComponentInChildren<UISpriteEx>().IsGray = UISpriteEx.ColorGray.Gray;
                     exThree.GetComponentInChildren<BoxCollider>().enabled = false;
