@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -25,7 +24,7 @@ public class DungeonReadyWnd : GUIBase
 	/// <summary>
 	/// Countdown seconds. It is set only once, so reopening the same instance does not restart it.
 	/// </summary>
-	private int tmp = 15;
+	private int countdown = 15;
 
 	private void Awake()
 	{
@@ -119,14 +118,14 @@ public class DungeonReadyWnd : GUIBase
 	{
 		// Shows 15 down to 0 once per second, then stops. Nothing here acts when the countdown
 		// ends.
-		while (tmp > -1)
+		while (countdown > -1)
 		{
 			if (waitTime != null)
 			{
-				waitTime.text = "[b]" + tmp;
+				waitTime.text = "[b]" + countdown;
 			}
 			yield return new WaitForSeconds(1f);
-			tmp--;
+			countdown--;
 		}
 	}
 
@@ -146,17 +145,17 @@ public class DungeonReadyWnd : GUIBase
 		}
 		FDictionary dGMatchPlayerDic = GameCenter.dungeonMng.DGMatchPlayerDic;
 		// Rows are keyed by player name. Rows for players no longer in the dictionary are hidden.
-		foreach (DungeonInfo value in dGMatchPlayerDic.Values)
+		foreach (DungeonInfo matchPlayer in dGMatchPlayerDic.Values)
 		{
-			if (!allItems.ContainsKey(value.MatchSuccPlayerName))
+			if (!allItems.ContainsKey(matchPlayer.MatchSuccPlayerName))
 			{
-				DGMatchPlayerUI dGMatchPlayerUI = DGMatchPlayerUI.CreateNew(dGMatchPlayerDic[value.MatchSuccPlayerName] as DungeonInfo, grid.transform);
-				allItems.Add(value.MatchSuccPlayerName, dGMatchPlayerUI);
+				DGMatchPlayerUI dGMatchPlayerUI = DGMatchPlayerUI.CreateNew(dGMatchPlayerDic[matchPlayer.MatchSuccPlayerName] as DungeonInfo, grid.transform);
+				allItems.Add(matchPlayer.MatchSuccPlayerName, dGMatchPlayerUI);
 			}
 			else
 			{
-				allItems[value.MatchSuccPlayerName].SetData(dGMatchPlayerDic[value.MatchSuccPlayerName] as DungeonInfo);
-				allItems[value.MatchSuccPlayerName].gameObject.SetActive(true);
+				allItems[matchPlayer.MatchSuccPlayerName].SetData(dGMatchPlayerDic[matchPlayer.MatchSuccPlayerName] as DungeonInfo);
+				allItems[matchPlayer.MatchSuccPlayerName].gameObject.SetActive(true);
 			}
 		}
 		foreach (KeyValuePair<string, DGMatchPlayerUI> item in allItems)
