@@ -157,8 +157,8 @@ public class WildBossWnd : GUIBase
             {
                 // One list item per config id, created once and then reused; the dictionary key is
                 // the config id, not bossId.
-                WildBossUI InstObj = WildBossUI.CreateNew(b_dic[_bc.id] as BossWildRef, grid.transform, RefreshBossItem);
-                allItems.Add(_bc.id, InstObj);
+                WildBossUI bossItem = WildBossUI.CreateNew(b_dic[_bc.id] as BossWildRef, grid.transform, RefreshBossItem);
+                allItems.Add(_bc.id, bossItem);
             }
             else
             {
@@ -179,9 +179,9 @@ public class WildBossWnd : GUIBase
             }
             else
             {
-                BossWildRef temp = ConfigMng.Instance.GetWildBossByBossIDRef(GameCenter.wildBossMng.CheckBossID);
-                if (temp != null)
-                    allItems[temp.id].SendMessage("OnClick", allItems[temp.id].bossObj, SendMessageOptions.RequireReceiver);
+                BossWildRef checkBossRef = ConfigMng.Instance.GetWildBossByBossIDRef(GameCenter.wildBossMng.CheckBossID);
+                if (checkBossRef != null)
+                    allItems[checkBossRef.id].SendMessage("OnClick", allItems[checkBossRef.id].bossObj, SendMessageOptions.RequireReceiver);
                 else
                     allItems[1].SendMessage("OnClick", allItems[1].bossObj, SendMessageOptions.RequireReceiver);
             }
@@ -278,11 +278,11 @@ public class WildBossWnd : GUIBase
 
             if (reward != null)
             {
-                int generalType = reward.req_prof;
+                int reqProf = reward.req_prof;
                 int mainProf = GameCenter.mainPlayerMng.MainPlayerInfo.Prof;
 
                 //根据主角职业或者装备本身是否为0,验证是否需要显示此装备。
-                if (generalType == mainProf || generalType == 0)
+                if (reqProf == mainProf || reqProf == 0)
                 {
                     equipmentList.Add(_bref.rewardShow[i]);
                 }
@@ -296,9 +296,9 @@ public class WildBossWnd : GUIBase
             if (!bossDropItems.ContainsKey(i))
             {
                 //如果不存在则创建。
-                ItemUI InstObj = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one, true);
-                InstObj.FillInfo(equipment);
-                bossDropItems.Add(i, InstObj);
+                ItemUI dropItem = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one, true);
+                dropItem.FillInfo(equipment);
+                bossDropItems.Add(i, dropItem);
             }
             else //如果已经被创建则刷新并显示。
             {
