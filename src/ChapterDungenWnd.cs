@@ -76,7 +76,7 @@ public class ChapterDungenWnd : GUIBase
                     
                     // Only the difficulty value matters: FillChapterInfo sets both buttons from
                     // CurChapterDiff anyway.
-                    GameCenter.dungeonMng.CurChapterDiff = 1;
+                    GameCenter.dungeonMng.CurChapterDiff = (int)Diff.HARD;
                     
                     FillChapterInfo();
                 }
@@ -100,7 +100,7 @@ public class ChapterDungenWnd : GUIBase
                     normalBtn.gameObject.SetActive(true);
                 }
                 
-                GameCenter.dungeonMng.CurChapterDiff = 0;
+                GameCenter.dungeonMng.CurChapterDiff = (int)Diff.NORMAL;
                 
                 FillChapterInfo();
             };
@@ -136,11 +136,11 @@ public class ChapterDungenWnd : GUIBase
         int diff = GameCenter.dungeonMng.CurChapterDiff;
         if (normalBtn != null)
         {
-            normalBtn.gameObject.SetActive(diff == 0);
+            normalBtn.gameObject.SetActive(diff == (int)Diff.NORMAL);
         }
         if (heroBtn != null)
         {
-            heroBtn.gameObject.SetActive(diff == 1);
+            heroBtn.gameObject.SetActive(diff == (int)Diff.HARD);
         }
         // Slots are filled in dictionary order, so slot order follows the config's enumeration
         // order.
