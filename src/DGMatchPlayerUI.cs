@@ -152,20 +152,20 @@ public class DGMatchPlayerUI : MonoBehaviour
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
         
-        DGMatchPlayerUI team = go.GetComponent<DGMatchPlayerUI>();
-        if (team == null)
+        DGMatchPlayerUI playerUI = go.GetComponent<DGMatchPlayerUI>();
+        if (playerUI == null)
         {
             // Adds the component when the prefab lacks it; its UI fields are then unassigned, and
             // SetData then fails on the unchecked icon.
-            team = go.AddComponent<DGMatchPlayerUI>();
+            playerUI = go.AddComponent<DGMatchPlayerUI>();
         }
 
-        team.SetData(_info);
+        playerUI.SetData(_info);
         
         resObj = null;
  
 		
-        return team;
+        return playerUI;
     }
 
     /// <summary>
@@ -184,17 +184,17 @@ public class DGMatchPlayerUI : MonoBehaviour
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
 
-        DGMatchPlayerUI team = go.GetComponent<DGMatchPlayerUI>();
-        if (team == null)
+        DGMatchPlayerUI playerUI = go.GetComponent<DGMatchPlayerUI>();
+        if (playerUI == null)
         {
-            team = go.AddComponent<DGMatchPlayerUI>();
+            playerUI = go.AddComponent<DGMatchPlayerUI>();
         }
 
-        team.SetData(_info);
+        playerUI.SetData(_info);
 
         resObj = null;
 		
-        return team;
+        return playerUI;
     }
 
     #endregion
