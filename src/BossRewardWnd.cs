@@ -166,18 +166,18 @@ public class BossRewardWnd : GUIBase
 
 		for (int i = 0; i < settlement.Count; i++)
 		{
-			EquipmentInfo wareHouseInfo = new EquipmentInfo(settlement[i].BossItemID, settlement[i].BossItemNum, EquipmentBelongTo.PREVIEW);
+			EquipmentInfo itemInfo = new EquipmentInfo(settlement[i].BossItemID, settlement[i].BossItemNum, EquipmentBelongTo.PREVIEW);
 			
 			// Entries that already exist are refilled and reactivated.
 			if (!settlementItems.ContainsKey(i))
 			{
-				ItemUI it = ItemUI.CreatNew(itemGrid, i, null);
-				it.FillInfo(wareHouseInfo);
-				settlementItems.Add(i, it);
+				ItemUI itemUI = ItemUI.CreatNew(itemGrid, i, null);
+				itemUI.FillInfo(itemInfo);
+				settlementItems.Add(i, itemUI);
 			}
 			else
 			{
-				settlementItems[i].FillInfo(wareHouseInfo);
+				settlementItems[i].FillInfo(itemInfo);
 				settlementItems[i].gameObject.SetActive(true);
 				
 			}	
