@@ -114,7 +114,7 @@ public class DungenRewardItem : MonoBehaviour
 			
 			if (getRewadBtn != null)
 			{
-				UIEventListener.Get(getRewadBtn.gameObject).onClick = (GameObject a) =>
+				UIEventListener.Get(getRewadBtn.gameObject).onClick = (GameObject go) =>
 				{
 					// The click rechecks the count, because the handler captures _refData but
 					// reads live dungenTimes; already-claimed rewards are not filtered here.
@@ -123,7 +123,7 @@ public class DungenRewardItem : MonoBehaviour
 						// A full bag blocks the request and shows client message 18.
 						if (GameCenter.inventoryMng.IsBagFull)
 						{
-							GameCenter.messageMng.AddClientMsg(18);
+							GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.BagFull);
 						}
 						else
 						{
