@@ -96,13 +96,13 @@ public class GuildKillBossRewardWnd : GUIBase {
             bossName.text = "[b]" + monsterRef.name;
         }
 
-        List<WildBossInfo> tempWBList = GameCenter.wildBossMng.bossWinSettlementList;
+        List<WildBossInfo> settlementList = GameCenter.wildBossMng.bossWinSettlementList;
 
         // Rows are keyed by list index and reused; rows whose index is beyond a shorter new list
         // are hidden.
-        for (int index = 0; index < tempWBList.Count; index++)
+        for (int index = 0; index < settlementList.Count; index++)
         {
-            EquipmentInfo itemInfo = new EquipmentInfo(tempWBList[index].BossItemID, tempWBList[index].BossItemNum, EquipmentBelongTo.PREVIEW);
+            EquipmentInfo itemInfo = new EquipmentInfo(settlementList[index].BossItemID, settlementList[index].BossItemNum, EquipmentBelongTo.PREVIEW);
             if (!settlementItems.ContainsKey(index))
             {
                 ItemUI settlementItemUI = ItemUI.CreatNew(itemGrid, index, null);
@@ -117,7 +117,7 @@ public class GuildKillBossRewardWnd : GUIBase {
         }
         foreach (KeyValuePair<int, ItemUI> item in settlementItems)
         {
-            if (item.Key >= tempWBList.Count) item.Value.gameObject.SetActive(false);
+            if (item.Key >= settlementList.Count) item.Value.gameObject.SetActive(false);
         }
 
         if (itemGrid != null)
