@@ -11,7 +11,7 @@ public class MemoryTest : MonoBehaviour
     public Camera cameraXX;
     private bool hasDepress = false;
 
-    private WWW w = null;
+    private WWW zipWww = null;
     string fromPath = null;
     string toPath = null;
 
@@ -53,8 +53,8 @@ public class MemoryTest : MonoBehaviour
         if (pack.Progress >= 1)
         {
             System.IO.File.Delete(zipName);
-            w.Dispose();
-            w = null;
+            zipWww.Dispose();
+            zipWww = null;
             pack = null;
             hasDepress = true;
         }
@@ -69,28 +69,28 @@ public class MemoryTest : MonoBehaviour
         toPath = zipToPath + "/";
         string zipLastName = ".zip";
 
-        w = new WWW(zipFromPath + zipLastName);
-        yield return w;
+        zipWww = new WWW(zipFromPath + zipLastName);
+        yield return zipWww;
 
 
-        if (null != w.bytes)
+        if (null != zipWww.bytes)
         {
             // The archive is written next to the unpack target before being unpacked.
             zipName = zipToPath + Time.time.ToString() + ".zip";
-            System.IO.File.WriteAllBytes(zipName, w.bytes);
+            System.IO.File.WriteAllBytes(zipName, zipWww.bytes);
             pack = UnpackZip.GetInstance(gameObject);
             pack.StartUnpack1(zipName, toPath);
         }
     }
 
     int curscene = 1;
-    bool xxxxxx = true;
+    bool canLoad = true;
 
     void OnGUI()
     {
 
         // Cleared while a load runs, so the button stays hidden and loads cannot overlap.
-        if (xxxxxx == true)
+        if (canLoad == true)
         {
             if (true == hasDepress)
             {
@@ -117,14 +117,14 @@ public class MemoryTest : MonoBehaviour
 
     void LoadScene1()
     {
-        xxxxxx = false;
+        canLoad = false;
         StartCoroutine(LoadResources("s_c_001"));
       
     }
 
     void LoadScene2()
     {
-        xxxxxx = false;
+        canLoad = false;
         StartCoroutine(LoadResources("s_f_01_01"));
     }
 
@@ -186,7 +186,7 @@ public class MemoryTest : MonoBehaviour
         // count means each has fully finished. This call then stops everything this behaviour
         // started, and the button shows again afterwards.
         StopAllCoroutines();
-        xxxxxx = true;
+        canLoad = true;
     }
 
     protected int texturePendings = 0;
