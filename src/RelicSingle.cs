@@ -98,7 +98,7 @@ public class  RelicSingle:MonoBehaviour
             // Spawned once and kept, so repeated SetData calls do not stack glow effects.
             if(prefab==null)
             {
-                prefab = (GameObject)GameObject.Instantiate(uiReliqueOne);
+                prefab = GameObject.Instantiate(uiReliqueOne);
                 prefab.transform.parent = cardRelic.transform;
                 prefab.transform.localPosition = new Vector3(-9, -6, 0);
                 prefab.transform.localScale = Vector3.one;
@@ -165,7 +165,7 @@ public class  RelicSingle:MonoBehaviour
                 if (collectNum != null)
                     collectNum.text = "[b]" + info.ServerDebrisNum.ToString() + "/" + info.NeedNum.ToString();
                 if (getSlider != null)
-                    getSlider.value = (float)info.ServerDebrisNum / (float)info.NeedNum;
+                    getSlider.value = (float)info.ServerDebrisNum / info.NeedNum;
             }
         }
         else//此装备已经获取到了
@@ -194,7 +194,7 @@ public class  RelicSingle:MonoBehaviour
         if (upNum != null)
             upNum.text = "[b]" + curinfo.ServerDebrisNum.ToString() + "/" + curinfo.UpNeedNum.ToString();
         if (upSlider != null)
-            upSlider.value = (float)curinfo.ServerDebrisNum / (float)curinfo.UpNeedNum;
+            upSlider.value = (float)curinfo.ServerDebrisNum / curinfo.UpNeedNum;
         if (relicCard != null)
             relicCard.gameObject.SetActive(true);
         if (relicCardGray != null)
@@ -253,9 +253,9 @@ public class  RelicSingle:MonoBehaviour
     {
         GameObject go = null;
 
-        UnityEngine.Object tmpObj = exResources.GetResource(ResourceType.GUI, "Relic/Single_relic (Texture)");
-        go = UnityEngine.Object.Instantiate(tmpObj) as GameObject;
-        tmpObj = null;
+        UnityEngine.Object cardPrefab = exResources.GetResource(ResourceType.GUI, "Relic/Single_relic (Texture)");
+        go = UnityEngine.Object.Instantiate(cardPrefab) as GameObject;
+        cardPrefab = null;
 
         go.transform.parent = _parent;
         go.SetActive(true);
