@@ -29,10 +29,10 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
             }
 
             //计算基础值
-            int num = _info.PropList[i].baseValue + (_info.PropList[i].growsValue * (_info.ServerLv - 1));
+            int curValue = _info.PropList[i].baseValue + (_info.PropList[i].growsValue * (_info.ServerLv - 1));
 
             //计算组类值
-            int num2 = num + _info.PropList[i].growsValue;
+            int nextValue = curValue + _info.PropList[i].growsValue;
 
             //属性名
             if (typeName != null)
@@ -43,7 +43,7 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
             //属性值
             if (typeValue != null)
             {
-                typeValue.text = "[b]" + num.ToString();
+                typeValue.text = "[b]" + curValue.ToString();
                 // The current value sits at x 85 to leave room for the arrow and next value; the
                 // max-level branch moves it to x 130.
                 typeValue.transform.localPosition = new UnityEngine.Vector3(85f, 0f, 0f);
@@ -52,7 +52,7 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
             //组值
             if (groupValue != null)
             {
-                groupValue.text = "[b]" + num2.ToString();
+                groupValue.text = "[b]" + nextValue.ToString();
             }
         }
         else
@@ -70,7 +70,7 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
             }
 
             //计算基础值
-            int num = _info.PropList[i].baseValue + (_info.PropList[i].growsValue * (_info.ServerLv - 1));
+            int curValue = _info.PropList[i].baseValue + (_info.PropList[i].growsValue * (_info.ServerLv - 1));
 
             //属性名
             if (typeName != null)
@@ -81,7 +81,7 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
             //属性值
             if (typeValue != null)
             {
-                typeValue.text = "[b]" + num.ToString();
+                typeValue.text = "[b]" + curValue.ToString();
                 // Without the next-value column the value shifts right, so this must be reset each
                 // call because rows are reused.
                 typeValue.transform.localPosition = new UnityEngine.Vector3(130f, 0f, 0f);
@@ -106,7 +106,7 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
         }
 
         //计算基础值
-        int num = _info.PropList[i].baseValue;
+        int curValue = _info.PropList[i].baseValue;
 
         //属性名
         if (typeName != null)
@@ -117,7 +117,7 @@ public class RelicUpPropItem : UnityEngine.MonoBehaviour
         //属性值
         if (typeValue != null)
         {
-            typeValue.text = "[b]" + num.ToString();
+            typeValue.text = "[b]" + curValue.ToString();
         }
     }
 
