@@ -107,7 +107,7 @@ public class GoldBoxSubWnd : GUIBase
 			else
 			{
 				// Message 12 gets the name of the item set as openType for this draw.
-				GameCenter.messageMng.AddClientMsg(12, new string[] { ConfigMng.Instance.GetEquipmentRef(goldBoxinfo.openType).name });
+				GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { ConfigMng.Instance.GetEquipmentRef(goldBoxinfo.openType).name });
 			}
 		}
 		else
@@ -129,7 +129,7 @@ public class GoldBoxSubWnd : GUIBase
 			}
 			else
 			{
-				GameCenter.messageMng.AddClientMsg(12, new string[] { ConfigMng.Instance.GetEquipmentRef(goldBoxinfo.openType).name });
+				GameCenter.messageMng.AddClientMsg((int)UIInfoMessage.NeedMoreMoney, new string[] { ConfigMng.Instance.GetEquipmentRef(goldBoxinfo.openType).name });
 			}
 		}
 		else
