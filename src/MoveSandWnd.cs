@@ -29,11 +29,11 @@ public class MoveSandWnd : GUIBase
         layer = GUIZLayer.TOPWINDOW;
 		mutualExclusion = false;
 		
-		NPC tempNPC = null;
+		NPC targetNpc = null;
 		// Awake assumes the current target is an NPC. The config row is matched by comparing its
 		// NpcID with the NPC id cast to long.
-		tempNPC = GameCenter.curMainPlayer.CurTarget as NPC;
-		npcid = tempNPC.id;
+		targetNpc = GameCenter.curMainPlayer.CurTarget as NPC;
+		npcid = targetNpc.id;
 		curMoveSandInfo = GameCenter.moveSandMng.moveSandList.Find(info =>{return info.NpcID == (long)npcid;});
 		if(curMoveSandInfo != null){
 			// The better id is reset to zero before new data is requested from the server. No
