@@ -51,7 +51,7 @@ public class GuildDungeonPlayerWnd : GUIBase {
 
     private void Refresh()
     {
-        FDictionary gdidc = GameCenter.guildMng.MyGuildInfo.DungeonPlayerDic;
+        FDictionary playerDic = GameCenter.guildMng.MyGuildInfo.DungeonPlayerDic;
 
         if (playerNumLab != null)
         {
@@ -65,22 +65,22 @@ public class GuildDungeonPlayerWnd : GUIBase {
             grid.transform.GetChild(i).gameObject.SetActive(false);
         }
 
-        foreach (GuildNewDungeonData ddi in gdidc.Values)
+        foreach (GuildNewDungeonData playerData in playerDic.Values)
         {
-            if (!allItems.ContainsKey(ddi.uid))
+            if (!allItems.ContainsKey(playerData.uid))
             {
                 // CreateNew only parents and shows the row; data is filled on the next line.
-                GuildDungeonPartPlayerUI itemUI = CreateNew(ddi, grid.transform);
+                GuildDungeonPartPlayerUI itemUI = CreateNew(playerData, grid.transform);
 
-                itemUI.SetDataPlayer(ddi);
+                itemUI.SetDataPlayer(playerData);
 
-                allItems.Add(ddi.uid, itemUI);
+                allItems.Add(playerData.uid, itemUI);
             }
             else
             {
-                allItems[ddi.uid].SetDataPlayer(ddi);
+                allItems[playerData.uid].SetDataPlayer(playerData);
 
-                allItems[ddi.uid].gameObject.SetActive(true);
+                allItems[playerData.uid].gameObject.SetActive(true);
             }
         }
 
@@ -93,7 +93,7 @@ public class GuildDungeonPlayerWnd : GUIBase {
 
     public GuildDungeonPartPlayerUI CreateNew(GuildNewDungeonData _info, Transform _parent)
     {
-        GuildDungeonPartPlayerUI wantedItem = Instantiate(playerPrefab) as GuildDungeonPartPlayerUI;
+        GuildDungeonPartPlayerUI wantedItem = Instantiate(playerPrefab);
         // Scale is reset after parenting so the row is not distorted by the parent's transform.
         wantedItem.transform.parent = _parent;
         wantedItem.transform.localPosition = Vector3.zero;
