@@ -20,7 +20,7 @@ public class HpWarning : MonoBehaviour
                 int value = GameCenter.curMainPlayer.curHp;
                 // Health ratio clamped to 0..1; the warning shows at 30% or below, e.g. 300 of
                 // 1000 shows it, 301 hides it.
-                float smoothValue = Mathf.Clamp01((float)value / (float)max);
+                float smoothValue = Mathf.Clamp01((float)value / max);
                 hp.SetActive(smoothValue <= 0.3f);
             }
             else
