@@ -20,16 +20,16 @@ public class NSwordPropItem : MonoBehaviour
     /// </summary>
     public static NSwordPropItem CreateItem(Transform parent)
     {
-        GameObject prefab = UnityEngine.Object.Instantiate(exResources.GetResource(ResourceType.GUI, "Relic/Single_shuxing") as GameObject) as GameObject;
-        prefab.transform.SetParent(parent, false);
-        NSwordPropItem srcipt = prefab.GetComponent<NSwordPropItem>();
+        GameObject go = UnityEngine.Object.Instantiate(exResources.GetResource(ResourceType.GUI, "Relic/Single_shuxing") as GameObject) as GameObject;
+        go.transform.SetParent(parent, false);
+        NSwordPropItem srcipt = go.GetComponent<NSwordPropItem>();
         if (srcipt != null)
         {
             return srcipt;
         }
         else
         {
-            return prefab.AddComponent<NSwordPropItem>();
+            return go.AddComponent<NSwordPropItem>();
         }
     }
 
