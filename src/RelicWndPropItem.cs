@@ -7,7 +7,7 @@ public class RelicWndPropItem : UnityEngine.MonoBehaviour
     public UILabel alltypeValue;
 
     //属性显示
-    public void SetDataAllProp(ActorPropertyTag _tag, int _typeOne)
+    public void SetDataAllProp(ActorPropertyTag _tag, int _value)
     {
         // Labels are cleared first so a failed lookup below leaves the row blank rather than
         // showing stale text.
@@ -34,12 +34,12 @@ public class RelicWndPropItem : UnityEngine.MonoBehaviour
         //属性值
         if (alltypeValue != null)
         {
-            alltypeValue.text = "[b]" + _typeOne.ToString();
+            alltypeValue.text = "[b]" + _value.ToString();
         }
     }
 
     //属性加载
-    public static RelicWndPropItem CreateRelicMainProp(ActorPropertyTag _tag, int _typeOne, UnityEngine.Transform _parent)
+    public static RelicWndPropItem CreateRelicMainProp(ActorPropertyTag _tag, int _value, UnityEngine.Transform _parent)
     {
         UnityEngine.GameObject go = null;
         UnityEngine.Object prefab = exResources.GetResource(ResourceType.GUI, "Relic/Ancient_Att");
@@ -54,7 +54,7 @@ public class RelicWndPropItem : UnityEngine.MonoBehaviour
         {
             item = go.AddComponent<RelicWndPropItem>();
         }
-        item.SetDataAllProp(_tag, _typeOne);
+        item.SetDataAllProp(_tag, _value);
         return item;
     }
 }
