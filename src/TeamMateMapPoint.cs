@@ -11,9 +11,9 @@ public class TeamMateMapPoint : MonoBehaviour
     protected float xRate = Mathf.PI;
     protected float yRate = Mathf.PI;
 
-    public void SetTarget(TeamMapInfo _sm)
+    public void SetTarget(TeamMapInfo _target)
     {
-        this.target = _sm;
+        this.target = _target;
         this.target.OnPositionUpdate += OnPositionChange;
     }
     public void SetRate(float _x, float _y)
