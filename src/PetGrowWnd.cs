@@ -40,7 +40,7 @@ public class PetGrowWnd : SubWnd {
 
     /// <summary>
     /// One long-press handler per feed button, in the same order as exOne, exTwo and exThree and as
-    /// the first three entries of num.
+    /// the first three entries of feedItems.
     /// </summary>
     public ButtonLongPress[] longPresses = new ButtonLongPress[3];
     public UILabel metiresNumOne;
@@ -57,7 +57,7 @@ public class PetGrowWnd : SubWnd {
     /// <summary>
     /// Feed items from the config table, rebuilt on every refresh; index i matches feed button i.
     /// </summary>
-    protected List<PetGorwItemRef> num = new List<PetGorwItemRef>();
+    protected List<PetGorwItemRef> feedItems = new List<PetGorwItemRef>();
 
     /// <summary>
     /// The pet callback and the backpack update are unbound on unbind so a closed window is not
@@ -105,17 +105,17 @@ public class PetGrowWnd : SubWnd {
     }
     /// <summary>
     /// Pressing arms a repeating feed request for the first item; releasing stops it. The lambda
-    /// reads curInfo and num at fire time, so it always feeds the pet and item currently shown.
+    /// reads curInfo and feedItems at fire time, so it always feeds the pet and item currently shown.
     /// </summary>
     void OnclickUsingOne(GameObject go, bool _state)
     {
         if (_state)
         {
-            if (longPresses[0] != null && num.Count > 0)
+            if (longPresses[0] != null && feedItems.Count > 0)
             {
                 longPresses[0].OnPressEvent = () =>
                 {
-                    GameCenter.petMng.C2S_UsingMetiers(curInfo.Prof, num[0].id);
+                    GameCenter.petMng.C2S_UsingMetiers(curInfo.Prof, feedItems[0].id);
                 };
                 longPresses[0].OnLongPressBtn();
             }
@@ -129,11 +129,11 @@ public class PetGrowWnd : SubWnd {
     {
         if (_state)
         {
-            if (longPresses[1] != null && num.Count > 1)
+            if (longPresses[1] != null && feedItems.Count > 1)
             {
                 longPresses[1].OnPressEvent = () =>
                 {
-                    GameCenter.petMng.C2S_UsingMetiers(curInfo.Prof, num[1].id);
+                    GameCenter.petMng.C2S_UsingMetiers(curInfo.Prof, feedItems[1].id);
                 };
                 longPresses[1].OnLongPressBtn();
             }
@@ -147,11 +147,11 @@ public class PetGrowWnd : SubWnd {
     {
         if (_state)
         {
-            if (longPresses[2] != null && num.Count > 2)
+            if (longPresses[2] != null && feedItems.Count > 2)
             {
                 longPresses[2].OnPressEvent = () =>
                 {
-                    GameCenter.petMng.C2S_UsingMetiers(curInfo.Prof, num[2].id);
+                    GameCenter.petMng.C2S_UsingMetiers(curInfo.Prof, feedItems[2].id);
                 };
                 longPresses[2].OnLongPressBtn();
             }
@@ -294,24 +294,24 @@ public class PetGrowWnd : SubWnd {
             }
 
             // The feed-item grid holds exactly as many slots as the config table has entries.
-            num.Clear();
+            feedItems.Clear();
             FDictionary dict = ConfigMng.Instance.GetPetMetrisRefTable();
             foreach (PetGorwItemRef data in dict.Values)
             {
-                num.Add(data);
+                feedItems.Add(data);
             }
             List<EquipmentInfo> items = new List<EquipmentInfo>();
-            for (int i = 0; i < num.Count; i++)
+            for (int i = 0; i < feedItems.Count; i++)
             {
-                items.Add(new EquipmentInfo(num[i].itemId, EquipmentBelongTo.PREVIEW));
+                items.Add(new EquipmentInfo(feedItems[i].itemId, EquipmentBelongTo.PREVIEW));
             }
             parentGird.MaxGridCount = items.Count;
             parentGird.RefreshItems(items);
-            // Count checks are guarded by num.Count so fewer than three configured items leave the
+            // Count checks are guarded by feedItems.Count so fewer than three configured items leave the
             // extra buttons untouched.
-            if (num.Count >= 1)
+            if (feedItems.Count >= 1)
             {
-                int count = GameCenter.inventoryMng.GetNumberByID(num[0].itemId);
+                int count = GameCenter.inventoryMng.GetNumberByID(feedItems[0].itemId);
                 metiresNumOne.text = count.ToString();
                 if (count < 1)
                 {
@@ -319,9 +319,9 @@ public class PetGrowWnd : SubWnd {
                     exOne.GetComponentInChildren<BoxCollider>().enabled = false;
                 }
             }
-            if (num.Count >= 2)
+            if (feedItems.Count >= 2)
             {
-                int count = GameCenter.inventoryMng.GetNumberByID(num[1].itemId);
+                int count = GameCenter.inventoryMng.GetNumberByID(feedItems[1].itemId);
                 metiresNumTwo.text = count.ToString();
                 if (count < 1)
                 {
@@ -329,9 +329,9 @@ public class PetGrowWnd : SubWnd {
                     exTwo.GetComponentInChildren<BoxCollider>().enabled = false;
                 }
             }
-            if (num.Count >= 3)
+            if (feedItems.Count >= 3)
             {
-                int count = GameCenter.inventoryMng.GetNumberByID(num[2].itemId);
+                int count = GameCenter.inventoryMng.GetNumberByID(feedItems[2].itemId);
                 metiresNumThree.text = count.ToString();
                 if (count < 1)
                 {
